@@ -266,13 +266,13 @@ namespace ExcelExport
 
 
         /// <summary>
-        /// Writes txt into the complements labelled no in every remark row of LvDS.cob, not just
+        /// Writes txt into the complements labelled no in every remark row of LvDS.Positions, not just
         /// one remark. Rows whose GaebObject is not a GX_Remark are skipped.
         /// </summary>
         public static void SetzeHinweisTextergaenzung(BoqDocument LvDS,
                                   string txt, string no)
         {
-            foreach (BoqDocument.BoqRow element in LvDS.cob)
+            foreach (BoqDocument.BoqRow element in LvDS.Positions)
             {
                 GX_Remark gx_Remark = element.GaebObject as GX_Remark;
 

@@ -11,19 +11,27 @@ internal class StringTable
 	/// <summary>
 	/// All texts share this one block. Each getter reads a fixed byte range from it. The ranges run
 	/// back to back with no gaps: each offset equals the previous offset plus the previous length,
-	/// for example 0+3=3, then 3+7=10, then 10+7=17. The last range is 9684+19, so the block must
-	/// hold at least 9703 bytes. This class never assigns the field. It must be set before the
-	/// first getter runs.
+	/// for example 0+3=3, then 3+7=10, then 10+7=17. The last range is 9770+1, so the block must
+	/// hold at least 9771 bytes. The static constructor assigns it before the first getter runs.
 	/// </summary>
 	internal static byte[] Utf8Data;
 
 	/// <summary>
-	/// One slot per getter, indexes 0 to 400, so the array needs at least 401 entries. A null slot
-	/// means the text has not been decoded yet. This class never assigns the array either: if it is
-	/// null, the first getter throws NullReferenceException, and a shorter array throws
-	/// IndexOutOfRangeException.
+	/// One slot per getter, indexes 0 to 470, so the array needs at least 471 entries. A null slot
+	/// means the text has not been decoded yet. The static constructor assigns it; a shorter array
+	/// would throw IndexOutOfRangeException.
 	/// </summary>
 	internal static string[] CachedStrings;
+
+	/// <summary>
+	/// The texts are not part of these sources: the block is zero-filled, large enough for every
+	/// slice, so each getter decodes its length in zero bytes.
+	/// </summary>
+	static StringTable()
+	{
+		StringTable.Utf8Data = new byte[9771];
+		StringTable.CachedStrings = new string[471];
+	}
 
 	/// <summary>
 	/// Decodes one slice of Utf8Data and stores it in slot index, so every later call for that slot
@@ -2079,12 +2087,361 @@ internal class StringTable
 	}
 
 	/// <summary>
-	/// The last entry covers bytes 9684 to 9702, so the block is read up to byte 9703 and no
-	/// further. A new entry added after it would start at offset 9703 and use slot 401.
+	/// This entry covers bytes 9684 to 9702; the entries after it start at offset 9703 with slot
+	/// 401.
 	/// </summary>
 	public static string GetString400()
 	{
-		// Slot 400 is the highest index used, which is why CachedStrings needs 401 entries.
 		return StringTable.CachedStrings[400] ?? StringTable.Decode(400, 9684, 19);
+	}
+
+	public static string aae()
+	{
+		return StringTable.CachedStrings[401] ?? StringTable.Decode(401, 9703, 0);
+	}
+
+	public static string adv()
+	{
+		return StringTable.CachedStrings[402] ?? StringTable.Decode(402, 9703, 1);
+	}
+
+	public static string ahi()
+	{
+		return StringTable.CachedStrings[403] ?? StringTable.Decode(403, 9704, 1);
+	}
+
+	public static string ahj()
+	{
+		return StringTable.CachedStrings[404] ?? StringTable.Decode(404, 9705, 1);
+	}
+
+	public static string bak()
+	{
+		return StringTable.CachedStrings[405] ?? StringTable.Decode(405, 9706, 1);
+	}
+
+	public static string bal()
+	{
+		return StringTable.CachedStrings[406] ?? StringTable.Decode(406, 9707, 1);
+	}
+
+	public static string bam()
+	{
+		return StringTable.CachedStrings[407] ?? StringTable.Decode(407, 9708, 1);
+	}
+
+	public static string ban()
+	{
+		return StringTable.CachedStrings[408] ?? StringTable.Decode(408, 9709, 1);
+	}
+
+	public static string bfi()
+	{
+		return StringTable.CachedStrings[409] ?? StringTable.Decode(409, 9710, 1);
+	}
+
+	public static string xc()
+	{
+		return StringTable.CachedStrings[410] ?? StringTable.Decode(410, 9711, 1);
+	}
+
+	public static string GetAmountFormat()
+	{
+		return StringTable.CachedStrings[411] ?? StringTable.Decode(411, 9712, 1);
+	}
+
+	public static string GetBidderGroupLabel()
+	{
+		return StringTable.CachedStrings[412] ?? StringTable.Decode(412, 9713, 1);
+	}
+
+	public static string GetBidderGroupType()
+	{
+		return StringTable.CachedStrings[413] ?? StringTable.Decode(413, 9714, 1);
+	}
+
+	public static string GetBidderLabel()
+	{
+		return StringTable.CachedStrings[414] ?? StringTable.Decode(414, 9715, 1);
+	}
+
+	public static string GetBidderType()
+	{
+		return StringTable.CachedStrings[415] ?? StringTable.Decode(415, 9716, 1);
+	}
+
+	public static string GetBlankLineType()
+	{
+		return StringTable.CachedStrings[416] ?? StringTable.Decode(416, 9717, 1);
+	}
+
+	public static string GetBlankValue()
+	{
+		return StringTable.CachedStrings[417] ?? StringTable.Decode(417, 9718, 1);
+	}
+
+	public static string GetBoldEndReplacement()
+	{
+		return StringTable.CachedStrings[418] ?? StringTable.Decode(418, 9719, 1);
+	}
+
+	public static string GetBoldEndTag()
+	{
+		return StringTable.CachedStrings[419] ?? StringTable.Decode(419, 9720, 1);
+	}
+
+	public static string GetBoldStartTag()
+	{
+		return StringTable.CachedStrings[420] ?? StringTable.Decode(420, 9721, 1);
+	}
+
+	public static string GetDefaultMarker()
+	{
+		return StringTable.CachedStrings[421] ?? StringTable.Decode(421, 9722, 1);
+	}
+
+	public static string GetEncodedPlaceholder()
+	{
+		return StringTable.CachedStrings[422] ?? StringTable.Decode(422, 9723, 0);
+	}
+
+	public static string GetEuMarker()
+	{
+		return StringTable.CachedStrings[423] ?? StringTable.Decode(423, 9723, 1);
+	}
+
+	public static string GetEuReplacement()
+	{
+		return StringTable.CachedStrings[424] ?? StringTable.Decode(424, 9724, 1);
+	}
+
+	public static string GetFontCloseMarker()
+	{
+		return StringTable.CachedStrings[425] ?? StringTable.Decode(425, 9725, 1);
+	}
+
+	public static string GetFontEndMarker()
+	{
+		return StringTable.CachedStrings[426] ?? StringTable.Decode(426, 9726, 1);
+	}
+
+	public static string GetFontStartMarker()
+	{
+		return StringTable.CachedStrings[427] ?? StringTable.Decode(427, 9727, 1);
+	}
+
+	public static string GetFooterString()
+	{
+		return StringTable.CachedStrings[428] ?? StringTable.Decode(428, 9728, 1);
+	}
+
+	public static string GetHeaderString()
+	{
+		return StringTable.CachedStrings[429] ?? StringTable.Decode(429, 9729, 1);
+	}
+
+	public static string GetInsuranceLabel()
+	{
+		return StringTable.CachedStrings[430] ?? StringTable.Decode(430, 9730, 1);
+	}
+
+	public static string GetInsuranceType()
+	{
+		return StringTable.CachedStrings[431] ?? StringTable.Decode(431, 9731, 1);
+	}
+
+	public static string GetLinkedMarkupType()
+	{
+		return StringTable.CachedStrings[432] ?? StringTable.Decode(432, 9732, 1);
+	}
+
+	public static string GetLinkedPositionsJoin()
+	{
+		return StringTable.CachedStrings[433] ?? StringTable.Decode(433, 9733, 1);
+	}
+
+	public static string GetLinkedPositionsPrefix()
+	{
+		return StringTable.CachedStrings[434] ?? StringTable.Decode(434, 9734, 1);
+	}
+
+	public static string GetLinkedPositionsStart()
+	{
+		return StringTable.CachedStrings[435] ?? StringTable.Decode(435, 9735, 1);
+	}
+
+	public static string GetLongTextType()
+	{
+		return StringTable.CachedStrings[436] ?? StringTable.Decode(436, 9736, 1);
+	}
+
+	public static string GetLumpSumLabel()
+	{
+		return StringTable.CachedStrings[437] ?? StringTable.Decode(437, 9737, 1);
+	}
+
+	public static string GetLumpSumType()
+	{
+		return StringTable.CachedStrings[438] ?? StringTable.Decode(438, 9738, 1);
+	}
+
+	public static string GetMarkupItemType()
+	{
+		return StringTable.CachedStrings[439] ?? StringTable.Decode(439, 9739, 1);
+	}
+
+	public static string GetMarkupMarker()
+	{
+		return StringTable.CachedStrings[440] ?? StringTable.Decode(440, 9740, 1);
+	}
+
+	public static string GetMarkupNamePrefix()
+	{
+		return StringTable.CachedStrings[441] ?? StringTable.Decode(441, 9741, 1);
+	}
+
+	public static string GetMarkupReplacement()
+	{
+		return StringTable.CachedStrings[442] ?? StringTable.Decode(442, 9742, 1);
+	}
+
+	public static string GetMissingPriceHeading()
+	{
+		return StringTable.CachedStrings[443] ?? StringTable.Decode(443, 9743, 1);
+	}
+
+	public static string GetMissingQuantityHeading()
+	{
+		return StringTable.CachedStrings[444] ?? StringTable.Decode(444, 9744, 1);
+	}
+
+	public static string GetMultiPriceType()
+	{
+		return StringTable.CachedStrings[445] ?? StringTable.Decode(445, 9745, 1);
+	}
+
+	public static string GetNoPriceLabel()
+	{
+		return StringTable.CachedStrings[446] ?? StringTable.Decode(446, 9746, 1);
+	}
+
+	public static string GetNoPriceType()
+	{
+		return StringTable.CachedStrings[447] ?? StringTable.Decode(447, 9747, 1);
+	}
+
+	public static string GetNoteString()
+	{
+		return StringTable.CachedStrings[448] ?? StringTable.Decode(448, 9748, 1);
+	}
+
+	public static string GetNumberSeparator()
+	{
+		return StringTable.CachedStrings[449] ?? StringTable.Decode(449, 9749, 1);
+	}
+
+	public static string GetOutlineColumnName()
+	{
+		return StringTable.CachedStrings[450] ?? StringTable.Decode(450, 9750, 1);
+	}
+
+	public static string GetOutlineItemTag()
+	{
+		return StringTable.CachedStrings[451] ?? StringTable.Decode(451, 9751, 1);
+	}
+
+	public static string GetOutlineSeparator()
+	{
+		return StringTable.CachedStrings[452] ?? StringTable.Decode(452, 9752, 1);
+	}
+
+	public static string GetPerformanceDescriptionLabel()
+	{
+		return StringTable.CachedStrings[453] ?? StringTable.Decode(453, 9753, 1);
+	}
+
+	public static string GetPerformanceDescriptionType()
+	{
+		return StringTable.CachedStrings[454] ?? StringTable.Decode(454, 9754, 1);
+	}
+
+	public static string GetProvisionalFlag()
+	{
+		return StringTable.CachedStrings[455] ?? StringTable.Decode(455, 9755, 1);
+	}
+
+	public static string GetQuantityDeterminationHeading()
+	{
+		return StringTable.CachedStrings[456] ?? StringTable.Decode(456, 9756, 1);
+	}
+
+	public static string GetQuantityDeterminationLabel()
+	{
+		return StringTable.CachedStrings[457] ?? StringTable.Decode(457, 9757, 1);
+	}
+
+	public static string GetReferencedPerformanceLabel()
+	{
+		return StringTable.CachedStrings[458] ?? StringTable.Decode(458, 9758, 1);
+	}
+
+	public static string GetReferencedRangeLabel()
+	{
+		return StringTable.CachedStrings[459] ?? StringTable.Decode(459, 9759, 1);
+	}
+
+	public static string GetSpecialTextType()
+	{
+		return StringTable.CachedStrings[460] ?? StringTable.Decode(460, 9760, 1);
+	}
+
+	public static string GetStLNoGroupSeparator()
+	{
+		return StringTable.CachedStrings[461] ?? StringTable.Decode(461, 9761, 1);
+	}
+
+	public static string GetStandardBoldReplacement()
+	{
+		return StringTable.CachedStrings[462] ?? StringTable.Decode(462, 9762, 1);
+	}
+
+	public static string GetStandardBoldTag()
+	{
+		return StringTable.CachedStrings[463] ?? StringTable.Decode(463, 9763, 1);
+	}
+
+	public static string GetSubDescriptionFallbackLabel()
+	{
+		return StringTable.CachedStrings[464] ?? StringTable.Decode(464, 9764, 1);
+	}
+
+	public static string GetSubDescriptionLabel()
+	{
+		return StringTable.CachedStrings[465] ?? StringTable.Decode(465, 9765, 1);
+	}
+
+	public static string GetSumDescriptionLabel()
+	{
+		return StringTable.CachedStrings[466] ?? StringTable.Decode(466, 9766, 1);
+	}
+
+	public static string GetUnroundedAmountFormat()
+	{
+		return StringTable.CachedStrings[467] ?? StringTable.Decode(467, 9767, 1);
+	}
+
+	public static string GetUnroundedPriceFormat()
+	{
+		return StringTable.CachedStrings[468] ?? StringTable.Decode(468, 9768, 1);
+	}
+
+	public static string GetVatMarkupLabel()
+	{
+		return StringTable.CachedStrings[469] ?? StringTable.Decode(469, 9769, 1);
+	}
+
+	public static string GetVatMarkupType()
+	{
+		return StringTable.CachedStrings[470] ?? StringTable.Decode(470, 9770, 1);
 	}
 }
