@@ -141,7 +141,7 @@ namespace ExcelExport
     }
     /// <summary>
     /// Builds the "LV" sheet and the "Verteilung" distribution sheet in three passes over
-    /// ds.POS.Rows: formula planning, cell output, then subtotal formulas. All three passes must
+    /// ds.Positions.Rows: formula planning, cell output, then subtotal formulas. All three passes must
     /// skip the same rows and count bidder-text rows identically.
     /// </summary>
     static public bool DisplayInExcel(BoqDocument ds, AwardSummary _LVInformationen, bool kalk, bool rtf, int _epa, ProgressBar pb)
@@ -298,7 +298,7 @@ namespace ExcelExport
       // First pass: writes no cells and only builds subtotal formulas into posRow.Formel and the
       // grand total into epSummeSpalte. It must skip exactly the same rows as the output pass, or
       // the row numbers it predicts will not match the rows actually written.
-      foreach (BoqDocument.BoqRow posRow in ds.POS.Rows)
+      foreach (BoqDocument.BoqRow posRow in ds.Positions.Rows)
       {
         if (!posRow.IsexcludeByFilteringNull())
           if (posRow.excludeByFiltering == true)
@@ -344,7 +344,7 @@ namespace ExcelExport
           // Scans all rows for direct children of this heading. ozCheckAnfang tracks the sheet row
           // each candidate will occupy, so it must step exactly like 'first' and the output pass,
           // including bidder-text rows.
-          foreach (BoqDocument.BoqRow ws2 in ds.POS.Rows)
+          foreach (BoqDocument.BoqRow ws2 in ds.Positions.Rows)
           {
             if (!ws2.IsPosArtNull())
             if (ws2.PosArt == ItemType.neutralePosition) continue;
@@ -450,10 +450,10 @@ namespace ExcelExport
         if (LicenceSettings.LicenceSettings.Current.ExcelBietertexte)
             first = BietertexteZaehlen(first, posRow);
       }
-      // One progress step per POS row, including skipped rows, because pb.Value is incremented
+      // One progress step per Positions row, including skipped rows, because pb.Value is incremented
       // before the skip checks.
-      pb.Maximum = ds.POS.Rows.Count + 1;
-      foreach (BoqDocument.BoqRow pos in ds.POS.Rows)
+      pb.Maximum = ds.Positions.Rows.Count + 1;
+      foreach (BoqDocument.BoqRow pos in ds.Positions.Rows)
       {
         pb.Value++;
         if (!pos.IsexcludeByFilteringNull())
@@ -720,9 +720,9 @@ namespace ExcelExport
                   }
                   // Surcharge items record their total cell in the markup links. A need-based item
                   // linked to them sums those cells. This works only if the surcharge row comes
-                  // before the need-based row in POS, because Cell_ID is filled during this pass.
+                  // before the need-based row in Positions, because Cell_ID is filled during this pass.
                   if (pos.PosArt == ItemType.zulage)
-                    foreach (BoqDocument.BoqRowMarkupLink zrow in ds.MARKUP)
+                    foreach (BoqDocument.BoqRowMarkupLink zrow in ds.MarkupLinks)
                     {
                       if (zrow.POS_ID == pos.ID)
                         zrow.Cell_ID = mengeSpalte + Convert.ToString(row + 1 + offRow);
@@ -732,7 +732,7 @@ namespace ExcelExport
                     // bcStr stays null when no linked surcharge has a recorded cell.
                     // SetCellFormular then receives null.
                     string bcStr = null;
-                    foreach (BoqDocument.BoqRowMarkupLink zrow in ds.MARKUP)
+                    foreach (BoqDocument.BoqRowMarkupLink zrow in ds.MarkupLinks)
                     {
                       if (zrow.Markup_ID == pos.ID)
                         if (!zrow.IsCell_IDNull())
@@ -837,7 +837,7 @@ namespace ExcelExport
       // rows. It restarts at row 0 and must reproduce the second pass's row numbering exactly:
       // same skips, same bidder-text counts.
       row = 0;
-      foreach (BoqDocument.BoqRow pos in ds.POS.Rows)
+      foreach (BoqDocument.BoqRow pos in ds.Positions.Rows)
       {
         if (!pos.IsexcludeByFilteringNull())
           if (pos.excludeByFiltering == true)
@@ -939,10 +939,10 @@ namespace ExcelExport
                     if (System.IO.Path.GetExtension(filename1).ToUpper().IndexOf(".CSV") > -1)
                     {
                         CsvSaveOptions csvSaveOptions = new CsvSaveOptions(CsvType.CommaDelimited);
-                        CsvTypeDialog hilfeForm = new CsvTypeDialog();
+                        DelimiterDialog hilfeForm = new DelimiterDialog();
                         if (hilfeForm.ShowDialog() == DialogResult.OK)
                         {
-                            int choice = hilfeForm.GetChoice();
+                            int choice = hilfeForm.GetDelimiter();
                             if (choice == 1)
                                 csvSaveOptions = new CsvSaveOptions(CsvType.SemicolonDelimited);
                             if (choice == 2)
@@ -1349,8 +1349,7 @@ namespace ExcelExport
 
             // Rows with a value in column 0 are positions. Rows without one are treated as
             // bidder-text lines belonging to the most recent position, which is held in SCActual.
-            if (ws.Cells[i, 0].Value != null)
-            if (ws.Cells[i, 0].Value != Strings.Null)
+            if (ws.Cells[i, 0].Value != null && ws.Cells[i, 0].Value != Strings.Null)
             {
 
               col = ColOZ;
@@ -1586,9 +1585,9 @@ namespace ExcelExport
                 }
                 if (pa.Contains(Strings.BTStart))
                 {
-                  // The mark label is taken from 11 characters past the start of the marker. It
-                  // must match the att_MarkLbl the exporter wrote after "BT ".
-                  pa = pa.Substring(pa.IndexOf(Strings.BTStart) + 11);
+                  // The mark label follows the marker. It must match the att_MarkLbl the
+                  // exporter wrote after "BT ".
+                  pa = pa.Substring(pa.IndexOf(Strings.BTStart) + Strings.BTStart.Length);
                   // A failure to store one bidder text is swallowed, so it does not abort the
                   // import of the remaining rows.
                   try
