@@ -150,6 +150,10 @@ namespace ExcelExport
 			ShowTexts();
 		}
 
+		/// <summary>
+		/// Totals, counts and the lists of OZ without price or quantity. NUL characters are left
+		/// out, as a message box ends its text at the first one.
+		/// </summary>
 		internal string CheckText()
 		{
 			Award.Total = ExportTextHelper.SumTotalPrice(Document);
@@ -161,7 +165,7 @@ namespace ExcelExport
 				+ "\nNach Nachlass: " + Award.TotalAfterDiscount.ToString("N2")
 				+ "\nMwSt.: " + Award.VatAmount.ToString("N2")
 				+ "\nGesamtbetrag brutto: " + Award.TotalGross.ToString("N2")
-				+ "\n\n" + string.Join("\n", ozList.ToArray());
+				+ "\n\n" + string.Join("\n", ozList.ToArray()).Replace("\0", string.Empty);
 		}
 
 		private object SelectedObject()

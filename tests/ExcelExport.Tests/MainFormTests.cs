@@ -215,6 +215,7 @@ namespace ExcelExport.Tests
             Assert.Contains("Gesamtbetrag netto: 1,130.00", report);
             Assert.Contains("Gesamtbetrag brutto: 1,332.80", report);
             Assert.Contains("01.0020", report);
+            Assert.DoesNotContain("\0", report);
         }
     }
 }
