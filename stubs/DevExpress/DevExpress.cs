@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -239,22 +238,9 @@ namespace DevExpress.XtraRichEdit
     /// <summary>A RichTextBox whose RtfText is its Rtf.</summary>
     public class RichEditControl : RichTextBox
     {
-        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
-
-        /// <summary>
-        /// The Rtf property. Mono's RichTextBox ends its Rtf with one \par more than the text
-        /// has (each get/set round trip would add a line break), so under Mono that last \par
-        /// is left out.
-        /// </summary>
         public string RtfText
         {
-            get
-            {
-                string rtf = Rtf;
-                if (!onMono) return rtf;
-                Match m = Regex.Match(rtf, @"\\par\s*\}\s*$");
-                return m.Success ? rtf.Substring(0, m.Index) + rtf.Substring(m.Index + 4) : rtf;
-            }
+            get { return Rtf; }
             set { Rtf = value; }
         }
     }

@@ -102,7 +102,7 @@ namespace GemBox.Spreadsheet
         {
           IXLWorksheet target = workbook.Worksheets.Add(sheet.Name);
           foreach (var t in sheet.UsedCells())
-            WriteCell(target.Cell(t.Item1 + 1, t.Item2 + 1), t.Item3, true);
+            WriteCell(target.Cell(t.Item1 + 1, t.Item2 + 1), t.Item3);
           foreach (var column in sheet.ColumnList.Where(kv => kv.Value.CustomWidth.HasValue))
             target.Column(column.Key + 1).Width = column.Value.Width / 256.0;
           foreach (string range in sheet.MergedRanges)
@@ -139,19 +139,15 @@ namespace GemBox.Spreadsheet
       return string.Equals(Path.GetExtension(fileName), ".csv", StringComparison.OrdinalIgnoreCase);
     }
 
-    internal static void WriteCell(IXLCell target, ExcelCell cell, bool withFormula)
+    private static void WriteCell(IXLCell target, ExcelCell cell)
     {
       object value = cell.Value;
-      if (withFormula && cell.Formula != null)
+      if (cell.Formula != null)
         target.FormulaA1 = cell.Formula;
       else if (value is string)
         target.SetValue((string)value);
       else if (value is bool)
         target.SetValue((bool)value);
-      else if (value is DateTime)
-        target.SetValue((DateTime)value);
-      else if (value is TimeSpan)
-        target.SetValue((TimeSpan)value);
       else if (IsNumber(value))
         target.SetValue(Convert.ToDouble(value, CultureInfo.InvariantCulture));
       else if (value != null)
@@ -168,7 +164,7 @@ namespace GemBox.Spreadsheet
         target.Style.Fill.PatternType = XLFillPatternValues.Solid;
         target.Style.Fill.BackgroundColor = XLColor.FromArgb(color.A, color.R, color.G, color.B);
       }
-      if (withFormula && cell.CommentText != null)
+      if (cell.CommentText != null)
         target.Comment.AddText(cell.CommentText);
     }
 

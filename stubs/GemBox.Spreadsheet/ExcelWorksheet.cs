@@ -229,31 +229,13 @@ namespace GemBox.Spreadsheet
       set { CustomWidth = value; }
     }
 
-    /// <summary>
-    /// Sets the width that fits the column's values now, as ClosedXML measures them (its
-    /// AdjustToContents, with System.Drawing font metrics: libgdiplus under Mono). Formula cells have
-    /// no value to measure here. Should the measuring fail, the longest text line in characters is used.
-    /// </summary>
+    /// <summary>Sets the width to the longest text line of the column's values, plus two characters.</summary>
     public void AutoFit()
     {
-      var column = sheet.UsedCells().Where(t => t.Item2 == index && t.Item3.Value != null).ToList();
-      try
-      {
-        using (var workbook = new XLWorkbook())
-        {
-          IXLWorksheet measure = workbook.Worksheets.Add("AutoFit");
-          foreach (var t in column)
-            ExcelFile.WriteCell(measure.Cell(t.Item1 + 1, 1), t.Item3, false);
-          measure.Column(1).AdjustToContents();
-          Width = (int)Math.Round(measure.Column(1).Width * 256);
-        }
-      }
-      catch (Exception)
-      {
-        int chars = column.SelectMany(t => Convert.ToString(t.Item3.Value, CultureInfo.InvariantCulture).Split('\n'))
-          .Select(line => line.Length).DefaultIfEmpty(0).Max();
-        Width = chars == 0 ? DefaultWidth : (chars + 2) * 256;
-      }
+      int chars = sheet.UsedCells().Where(t => t.Item2 == index && t.Item3.Value != null)
+        .SelectMany(t => Convert.ToString(t.Item3.Value, CultureInfo.InvariantCulture).Split('\n'))
+        .Select(line => line.Length).DefaultIfEmpty(0).Max();
+      Width = chars == 0 ? DefaultWidth : (chars + 2) * 256;
     }
   }
 }
