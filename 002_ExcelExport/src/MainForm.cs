@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -99,6 +100,7 @@ namespace ExcelExport
 			Thread splash = new Thread(ExcelExporter.ExcelInputSplashScreenX);
 			splash.IsBackground = true;
 			splash.Start();
+			WaitForSplash(splash);
 			progressBar1.Value = 0;
 			try
 			{
@@ -185,6 +187,31 @@ namespace ExcelExport
 			{
 				rtfLangtext.Text = Strings.Null;
 				rtfKurztext.Text = Strings.Null;
+			}
+		}
+
+		/// <summary>
+		/// Waits until the splash screen has painted itself, so that the file dialog is not drawn at
+		/// the same time: Mono's X11 driver and libgdiplus are not safe for two threads drawing at once.
+		/// </summary>
+		private static void WaitForSplash(Thread splash)
+		{
+			for (int wait = 0; wait < 100 && splash.IsAlive; wait++)
+			{
+				SplashScreen form = null;
+				try
+				{
+					form = Application.OpenForms.OfType<SplashScreen>().FirstOrDefault(s => s.IsHandleCreated && s.Visible);
+				}
+				catch (InvalidOperationException)
+				{
+				}
+				if (form != null)
+				{
+					form.Invoke(new MethodInvoker(() => { form.Refresh(); Application.DoEvents(); }));
+					return;
+				}
+				splash.Join(20);
 			}
 		}
 

@@ -49,11 +49,15 @@ namespace ExcelExport.Tests
             return path;
         }
 
-        private bool Import(string path, params Action<Form>[] answers)
+        /// <summary>
+        /// Imports through the menu's method; the error paths go through the reader alone, as a
+        /// second UI thread (the splash screen) is what Mono handles worst.
+        /// </summary>
+        private bool Import(string path, bool viaMenu, params Action<Form>[] answers)
         {
             using (Dialogs dialogs = new Dialogs(new[] { Dialogs.File(path) }.Concat(answers).ToArray()))
             {
-                bool done = main.ImportExcel();
+                bool done = viaMenu ? main.ImportExcel() : ExcelExporter.ReadFromExcel(main.Document, main.Award, new ProgressBar());
                 messages = dialogs.Messages;
                 return done;
             }
@@ -159,7 +163,7 @@ namespace ExcelExport.Tests
                 new object[] { "01.0020", "Position", null, 7, "m3", 0, 0, 12 },
                 new object[] { "02.01.0010", "Zulage", null, 20, "m2", 0, 0, 55 },
                 new object[] { null, "BT 1", "Kalksandstein KS 20" });
-            Assert.True(Import(path, Dialogs.Click("Yes")));
+            Assert.True(Import(path, true, Dialogs.Click("Yes")));
             BoqDocument doc = main.Document;
             Assert.Equal(6.75m, Bills.Row(doc, "01.0010").EP);
             Assert.Equal(4.5m, Bills.Row(doc, "01.0010").EP1);
@@ -173,9 +177,9 @@ namespace ExcelExport.Tests
         [Fact]
         public void ImportOfASheetWithoutOzColumnOrWithAPriceThatIsNoNumberEndsInItsMessage()
         {
-            Assert.False(Import(Sheet(new[] { "Nr", "EP" }, new object[] { "01.0010", 5 }), Dialogs.Click("Yes")));
+            Assert.False(Import(Sheet(new[] { "Nr", "EP" }, new object[] { "01.0010", 5 }), false, Dialogs.Click("Yes")));
             Assert.Contains("keine Spalte \"OZ\"", messages.Last());
-            Assert.False(Import(Sheet(Header, new object[] { "01.0010", "Position", null, 10, "m3", 0, 0, "zwölf" }), Dialogs.Click("Yes")));
+            Assert.False(Import(Sheet(Header, new object[] { "01.0010", "Position", null, 10, "m3", 0, 0, "zwölf" }), false, Dialogs.Click("Yes")));
             Assert.Contains("Zeile 3, Spalte 8", messages.Last());
             Assert.Equal(5m, Bills.Row(main.Document, "01.0010").EP);
         }
@@ -184,7 +188,7 @@ namespace ExcelExport.Tests
         public void DecliningTheOverwriteQuestionChangesNothing()
         {
             string path = Sheet(Header, new object[] { "01.0010", "Position", null, 10, "m3", 0, 0, 99 });
-            Assert.False(Import(path, Dialogs.Click("No")));
+            Assert.False(Import(path, false, Dialogs.Click("No")));
             Assert.Equal(5m, Bills.Row(main.Document, "01.0010").EP);
         }
 

@@ -145,12 +145,17 @@ namespace ExcelExport.Tests
             };
         }
 
-        /// <summary>Mono's file dialog: the path goes into its editable combo box.</summary>
+        /// <summary>
+        /// Mono's file dialog: the path goes into its editable combo box, which gives up its caret
+        /// before the dialog closes; Mono frees a caret without its X lock, and the import's splash
+        /// screen may be painting on its own thread.
+        /// </summary>
         public static Action<Form> File(string path)
         {
             return form =>
             {
                 All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Control)form.AcceptButton).Focus();
                 form.AcceptButton.PerformClick();
             };
         }
