@@ -267,6 +267,7 @@ namespace ExcelExport
                     {
                         GX_Item item = (GX_Item)child;
                         BoqRow row = AddGaebRow(item, item.gGetFormattedRNo(), item.Provis == "1" ? ItemType.eventualposition : ItemType.position, ShortText(item.Description()));
+                        LongText(row, item.Description());
                         double qty = item.Qty;
                         if (double.IsNaN(qty) && item.QtyTBD == "1")
                             qty = 0;
@@ -287,6 +288,7 @@ namespace ExcelExport
                     {
                         GX_MarkupItem markup = (GX_MarkupItem)child;
                         BoqRow row = AddGaebRow(markup, markup.gGetFormattedRNo(), ItemType.bedarfsposition, ShortText(markup.Description()));
+                        LongText(row, markup.Description());
                         if (!double.IsNaN(markup.Markup)) row.Menge = (decimal)markup.Markup;
                         if (!double.IsNaN(markup.IT)) row.GP = (decimal)markup.IT;
                         foreach (G_Object r in markup.Nodes)
@@ -295,7 +297,8 @@ namespace ExcelExport
                     }
                     else if (child is GX_Remark)
                     {
-                        AddGaebRow(child, null, ItemType.hinweis, ShortText(((GX_Remark)child).Description()));
+                        GX_Description description = ((GX_Remark)child).Description();
+                        LongText(AddGaebRow(child, null, ItemType.hinweis, ShortText(description)), description);
                     }
                 }
             }
@@ -315,6 +318,12 @@ namespace ExcelExport
         private static string ShortText(GX_Description description)
         {
             return description != null ? description.gTextOutlineText() : null;
+        }
+
+        private static void LongText(BoqRow row, GX_Description description)
+        {
+            string text = description != null ? description.gTextCompleteText() : null;
+            if (!string.IsNullOrEmpty(text)) row.Langtext = text;
         }
     }
 }

@@ -141,6 +141,25 @@ namespace ExcelExport.Tests
         }
 
         [Fact]
+        public void WithExcelLtSetTheExportWritesTheLongTextOfAnItem()
+        {
+            Settings.Current.EXCEL_LT = true;
+            try
+            {
+                using (XLWorkbook wb = new XLWorkbook(Export("lt.xlsx", false)))
+                {
+                    IXLWorksheet lv = wb.Worksheet("LV");
+                    Assert.Equal("Langtext", lv.Cell(1, 10).GetString());
+                    Assert.StartsWith("Boden lösen und laden.", lv.Cell(4, 10).GetString());
+                }
+            }
+            finally
+            {
+                Settings.Current.EXCEL_LT = false;
+            }
+        }
+
+        [Fact]
         public void ExportWithCalculationWritesTheCalculationColumns()
         {
             using (XLWorkbook wb = new XLWorkbook(Export("kalk.xlsx", true)))
