@@ -130,8 +130,9 @@ namespace ExcelExport
            catch (Exception ex)
           {
             MessageBox.Show(ex.Message);
+            return false;
           }
-          // The file is opened even if saving failed. If the dialog was cancelled, this line is
+          // The saved file is opened. If the dialog was cancelled or saving failed, this line is
           // not reached.
           System.Diagnostics.Process.Start(fileName);      
         }
@@ -346,11 +347,12 @@ namespace ExcelExport
           // including bidder-text rows.
           foreach (BoqDocument.BoqRow ws2 in ds.Positions.Rows)
           {
+            if (!ws2.IsexcludeByFilteringNull())
+            if (ws2.excludeByFiltering == true) continue;
             if (!ws2.IsPosArtNull())
             if (ws2.PosArt == ItemType.neutralePosition) continue;
             // Starts at 2 and is incremented before use, giving sheet row 3 for the first
-            // non-neutral row. Unlike the outer loop, filtered rows are not skipped here, so they
-            // still advance this counter.
+            // written row. Like the outer loop, it skips filtered and neutral rows.
             ozCheckAnfang++;
             if (!ws2.IsOZNull())
             {
@@ -420,15 +422,15 @@ namespace ExcelExport
           }
 
 
-          // A number without dots after normalization is a top-level section. Its subtotal cell
-          // goes into the grand total. The SUMME( prefix is added only once, on the first such
-          // section.
-          if (ozLength > 0 && pozCheckSplit == 0)
+          // A number without dots after normalization, a trailing dot aside, is a top-level
+          // section. Its subtotal cell goes into the grand total. The =SUMME( prefix is added only
+          // once, on the first such section.
+          if (ozLength > 0 && ozT.TrimEnd('.').IndexOf('.') < 0)
           {
             if (epSummeSpalte != Strings.Null)
               epSummeSpalte = epSummeSpalte + ";";
             else
-              epSummeSpalte = "SUMME(";
+              epSummeSpalte = "=SUMME(";
             epSummeSpalte = epSummeSpalte + mengeSpalte + first;
           }
 
@@ -436,7 +438,7 @@ namespace ExcelExport
           // heading has no child headings.
           if (ozCheck != Strings.Null)
           {
-            posRow.Formel = "SUMME(" + ozCheck;
+            posRow.Formel = "=SUMME(" + ozCheck + ")";
           }
 
           else
@@ -450,6 +452,8 @@ namespace ExcelExport
         if (LicenceSettings.LicenceSettings.Current.ExcelBietertexte)
             first = BietertexteZaehlen(first, posRow);
       }
+      if (epSummeSpalte != Strings.Null)
+        epSummeSpalte = epSummeSpalte + ")";
       // One progress step per Positions row, including skipped rows, because pb.Value is incremented
       // before the skip checks.
       pb.Maximum = ds.Positions.Rows.Count + 1;
@@ -526,7 +530,7 @@ namespace ExcelExport
             // Unit-price components are written for items, or for every row in calculation mode,
             // but never for need-based items. An item with a quantity and UPBkdn "1" gets them
             // regardless.
-            if (pos.PosArt == ItemType.normalePosition || kalk == true)
+            if (pos.PosArt == ItemType.position || kalk == true)
               if (pos.PosArt != ItemType.bedarfsposition)
                 isPosition = true;
 
@@ -710,7 +714,7 @@ namespace ExcelExport
                     SetCellTurk(ws, row + offRow, col + 6 + colAdd + emeCount);
                     // Calculation mode: the calculated price cell sums the price and quantity
                     // cells of this row, using the unshifted column letters.
-                    string formel = "SUMME(" + epSpaltePos + Convert.ToString(row + 1 + offRow) + "E" + mengeSpaltePos + Convert.ToString(row + 1 + offRow) + ")";
+                    string formel = "=SUMME(" + epSpaltePos + Convert.ToString(row + 1 + offRow) + ";" + mengeSpaltePos + Convert.ToString(row + 1 + offRow) + ")";
                     SetCellFormular(ws, row + offRow, col + 7 + colAdd + emeCount, formel);
                     if (isEUR())
                       SetNumberCellFormat(ws, row + offRow, col + 7 + colAdd + emeCount, "#,##0.00 €");
@@ -738,13 +742,15 @@ namespace ExcelExport
                         if (!zrow.IsCell_IDNull())
                         {
                           if (bcStr == null)
-                            bcStr = "SUMME(" + zrow.Cell_ID;
+                            bcStr = "=SUMME(" + zrow.Cell_ID;
                           else
                             bcStr = bcStr + ";" + zrow.Cell_ID;
 
                         }
 
                     }
+                    if (bcStr != null)
+                      bcStr = bcStr + ")";
                     isEpCell = true;
                     SetCellFormular(ws, row + offRow, col + 5 + colAdd + emeCount, bcStr);
                   }
@@ -939,7 +945,7 @@ namespace ExcelExport
                     if (System.IO.Path.GetExtension(filename1).ToUpper().IndexOf(".CSV") > -1)
                     {
                         CsvSaveOptions csvSaveOptions = new CsvSaveOptions(CsvType.CommaDelimited);
-                        DelimiterDialog hilfeForm = new DelimiterDialog();
+                        using (DelimiterDialog hilfeForm = new DelimiterDialog())
                         if (hilfeForm.ShowDialog() == DialogResult.OK)
                         {
                             int choice = hilfeForm.GetDelimiter();
@@ -959,9 +965,10 @@ namespace ExcelExport
             catch (Exception ex)
             {
               MessageBox.Show(ex.Message);
+              return false;
             }
-            // The saved file is opened with the shell's default program. This also runs when Save
-            // threw and the message box was shown.
+            // The saved file is opened with the shell's default program, unless Save threw and the
+            // message box was shown.
             System.Diagnostics.Process.Start(filename1);         
           }
       }
@@ -1178,8 +1185,8 @@ namespace ExcelExport
 
     /// <summary>
     /// Reads prices, time values, optional quantities and bidder texts back into ds. Positions are
-    /// matched by their OZ. Returns false when the user cancels, a required header is missing, or a
-    /// value cannot be converted.
+    /// matched by their OZ. Returns false when the user cancels, the file cannot be loaded, a
+    /// required header is missing, or a value cannot be converted.
     /// </summary>
     static public bool ReadFromExcel(BoqDocument ds, AwardSummary LVInformationen, ProgressBar pb)
         {
@@ -1196,15 +1203,15 @@ namespace ExcelExport
           return false;
         
         SpreadsheetInfo.SetLicense("YOUR-LICENSE-KEY");
-                ExcelFile workbook = ExcelFile.Load(openFileDialog.FileName);
-
-                // Formulas are loaded without being parsed, so the reader sees stored cell values
-                // rather than evaluating the formulas itself.
-                workbook.DelayFormulaParse = true;
-
 
         try
         {
+          ExcelFile workbook = ExcelFile.Load(openFileDialog.FileName);
+
+          // Formulas are loaded without being parsed, so the reader sees stored cell values
+          // rather than evaluating the formulas itself.
+          workbook.DelayFormulaParse = true;
+
           ExcelWorksheet ws = workbook.Worksheets[0];
           object SCActual = null; 
           // These defaults are the column positions of the exported layout. They apply whenever a
@@ -1588,8 +1595,8 @@ namespace ExcelExport
                   // The mark label follows the marker. It must match the att_MarkLbl the
                   // exporter wrote after "BT ".
                   pa = pa.Substring(pa.IndexOf(Strings.BTStart) + Strings.BTStart.Length);
-                  // A failure to store one bidder text is swallowed, so it does not abort the
-                  // import of the remaining rows.
+                  // A failure to store one bidder text is shown, but it does not abort the import
+                  // of the remaining rows.
                   try
                   {
                     if (SCActual != null)
@@ -1605,8 +1612,9 @@ namespace ExcelExport
                     }
 
                   }
-                  catch
+                  catch (Exception ex)
                   {
+                    MessageBox.Show(ex.Message);
                   }
 
                 }
@@ -1670,7 +1678,7 @@ namespace ExcelExport
                     // The old body content is flushed before the new XML is loaded, so the text
                     // replaces the body instead of being appended to it.
                     txt.gFlush();
-                    txt.gXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><TextInPosMarkup  xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2\"  xsi:schemaLocation=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2.2 GAEB_DA_XML_Import_3.2.2.xsd\"><Text>" + text + "</Text></TextInPosMarkup>");
+                    txt.gXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><TextInPosMarkup  xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2\"  xsi:schemaLocation=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2.2 GAEB_DA_XML_Import_3.2.2.xsd\"><Text>" + System.Security.SecurityElement.Escape(text) + "</Text></TextInPosMarkup>");
                     tc.gRemoveAttribut(3);
 
                   }
@@ -1711,7 +1719,7 @@ namespace ExcelExport
                     tc.ComplCaption();
 
                     txt.gFlush();
-                    txt.gXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><TextInPosMarkup  xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2\"  xsi:schemaLocation=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2.2 GAEB_DA_XML_Import_3.2.2.xsd\"><Text>" + text + "</Text></TextInPosMarkup>");
+                    txt.gXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><TextInPosMarkup  xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2\"  xsi:schemaLocation=\"http://www.gaeb.de/GAEB_DA_XML/DA81/3.2.2 GAEB_DA_XML_Import_3.2.2.xsd\"><Text>" + System.Security.SecurityElement.Escape(text) + "</Text></TextInPosMarkup>");
                     tc.gRemoveAttribut(3);
 
                   }

@@ -124,19 +124,39 @@ namespace ExcelExport.Tests
                     Enumerable.Range(3, 9).Select(r => lv.Cell(r, 1).GetString()).ToArray());
                 Assert.Equal("Hinweis", lv.Cell(6, 2).GetString());
                 Assert.Equal("SUMME(I4:I5)", lv.Cell(3, 9).FormulaA1);
-                Assert.Equal("SUMME(I8", lv.Cell(7, 9).FormulaA1);
+                Assert.Equal("SUMME(I8)", lv.Cell(7, 9).FormulaA1);
                 Assert.Equal("SUMME(I9:I11)", lv.Cell(8, 9).FormulaA1);
                 Assert.Equal("ROUND(E4;H4", lv.Cell(4, 9).FormulaA1);
                 Assert.Equal("+F4+G4", lv.Cell(4, 8).FormulaA1);
                 Assert.Equal(3, lv.Cell(4, 6).GetDouble());
+                // An item without UPBkdn gets its component cells too.
+                Assert.Equal("+F5+G5", lv.Cell(5, 8).FormulaA1);
+                Assert.Equal("SUMME(I9)", lv.Cell(11, 8).FormulaA1);
                 Assert.Equal("Angebotssumme", lv.Cell(14, 4).GetString());
-                Assert.Equal("SUMME(I3;I7", lv.Cell(14, 9).FormulaA1);
+                Assert.Equal("SUMME(I3;I7)", lv.Cell(14, 9).FormulaA1);
 
                 IXLWorksheet split = wb.Worksheet("Verteilung");
                 Assert.Equal(new[] { "OZ", "Anzahl", "Bemerkung" }, Row(split, 1, 3));
                 Assert.Equal(new[] { "01", "02", "02.01" }, new[] { 3, 4, 5 }.Select(r => split.Cell(r, 1).GetString()).ToArray());
                 Assert.Equal("LV!I3", split.Cell(3, 3).FormulaA1);
                 Assert.Equal("LV!I14", split.Cell(7, 3).FormulaA1);
+            }
+        }
+
+        [Fact]
+        public void AFilteredRowAndOzWithTrailingDotsKeepTheSubtotalsAndTheGrandTotalOnTheirRows()
+        {
+            Bills.Row(main.Document, "01.0020").excludeByFiltering = true;
+            foreach (BoqDocument.BoqRow row in main.Document.Positions.Rows)
+                if (!row.IsOZNull())
+                    row.OZ = row.OZ + ".";
+            using (XLWorkbook wb = new XLWorkbook(Export("gefiltert.xlsx", false)))
+            {
+                IXLWorksheet lv = wb.Worksheet("LV");
+                Assert.Equal("SUMME(I4:I4)", lv.Cell(3, 9).FormulaA1);
+                Assert.Equal("SUMME(I7)", lv.Cell(6, 9).FormulaA1);
+                Assert.Equal("SUMME(I8:I10)", lv.Cell(7, 9).FormulaA1);
+                Assert.Equal("SUMME(I3;I6)", lv.Cell(13, 9).FormulaA1);
             }
         }
 
@@ -163,7 +183,10 @@ namespace ExcelExport.Tests
         public void ExportWithCalculationWritesTheCalculationColumns()
         {
             using (XLWorkbook wb = new XLWorkbook(Export("kalk.xlsx", true)))
+            {
                 Assert.Equal(new[] { "Lohn", "Stoffe", "Menge", "Kalk. EP", "EP", "GP" }, Row(wb.Worksheet("LV"), 1, 11).Skip(5).ToArray());
+                Assert.Equal("SUMME(H4;I4)", wb.Worksheet("LV").Cell(4, 10).FormulaA1);
+            }
         }
 
         [Fact]
@@ -181,7 +204,7 @@ namespace ExcelExport.Tests
                 new object[] { "01.0010", "Position", null, 10, "m3", 4.5, 2.25, 6.75 },
                 new object[] { "01.0020", "Position", null, 7, "m3", 0, 0, 12 },
                 new object[] { "02.01.0010", "Zulage", null, 20, "m2", 0, 0, 55 },
-                new object[] { null, "BT 1", "Kalksandstein KS 20" });
+                new object[] { null, "BT 1", "Kalksandstein KS 20 & Mörtel" });
             Assert.True(Import(path, true, Dialogs.Click("Yes")));
             BoqDocument doc = main.Document;
             Assert.Equal(6.75m, Bills.Row(doc, "01.0010").EP);
@@ -190,7 +213,7 @@ namespace ExcelExport.Tests
             // Only an open quantity is taken over.
             Assert.Equal(10m, Bills.Row(doc, "01.0010").Menge);
             GX_Item item = (GX_Item)Bills.Row(doc, "02.01.0010").GaebObject;
-            Assert.Contains("Kalksandstein KS 20", ExportTextHelper.GetObjectCompleteText(item, false));
+            Assert.Contains("Kalksandstein KS 20 & Mörtel", ExportTextHelper.GetObjectCompleteText(item, false));
         }
 
         [Fact]
@@ -200,6 +223,10 @@ namespace ExcelExport.Tests
             Assert.Contains("keine Spalte \"OZ\"", messages.Last());
             Assert.False(Import(Sheet(Header, new object[] { "01.0010", "Position", null, 10, "m3", 0, 0, "zwölf" }), false, Dialogs.Click("Yes")));
             Assert.Contains("Zeile 3, Spalte 8", messages.Last());
+            string broken = TestFolder.File("kaputt.xlsx");
+            File.WriteAllText(broken, "kein Excel");
+            Assert.False(Import(broken, false, Dialogs.Click("Yes")));
+            Assert.Contains("Zeile 1", messages.Last());
             Assert.Equal(5m, Bills.Row(main.Document, "01.0010").EP);
         }
 
