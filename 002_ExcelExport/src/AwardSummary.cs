@@ -139,11 +139,13 @@ namespace ExcelExport
             this.Date = info.Date;
             try
             {
-                // A bad count stops the remaining label and time reads, because the shared catch
-                // swallows the exception.
+                // A count that is no number leaves UpCompCount as it is; the labels and the time
+                // are still read.
                 if (info.NoUPComps != null)
                 {
-                    this.UpCompCount = Convert.ToInt32(info.NoUPComps);
+                    int count;
+                    if (int.TryParse(info.NoUPComps, out count))
+                        this.UpCompCount = count;
                     if (info.LblUPComp1() != null)
                     {
                         this.UpComp1 = info.LblUPComp1().gValue;

@@ -1034,17 +1034,15 @@ namespace ExcelExport
 
         /// <summary>
         /// Returns true when a positive value has digits past the second decimal place. Zero and
-        /// negative values always give false. Example: 1.234 gives 123.4 − 123 = 0.4, so true.
-        /// Because Convert.ToInt64 rounds to the nearest whole number, a remainder of .5 or more
-        /// rounds up and leaves a negative difference, which gives false. Example: 1.236 gives
-        /// 123.6 − 124 = −0.4.
+        /// negative values always give false. Example: 1.234 gives 123.4 − 123 = 0.4, so true;
+        /// 1.236 gives 123.6 − 123 = 0.6, also true.
         /// </summary>
         public static bool HasFractionalCents(decimal value)
         {
             if (value > 0)
             {
                 Decimal multipled = value * 100;
-                Decimal multipled_rest = multipled - Convert.ToInt64(multipled);
+                Decimal multipled_rest = multipled - Decimal.Truncate(multipled);
                 if (multipled_rest > 0)
                 {
                     return true;
@@ -1442,26 +1440,25 @@ namespace ExcelExport
                             if (((G_Object)gaebItem).gParentObject() is GX_GAEB)
                             {
                                 addRow = true;
+                                string extraText = GetObjectCompleteText(row.GaebObject, forWord);
+
+                                // The font wrap is applied to this text when LTStandard is on or
+                                // when the output is not for Word.
+                                if (LicenceSettings.LicenceSettings.Current.LTStandard == true || forWord == false)
+                                {
+                                    extraText = StringTable.GetFontStartMarker() + LicenceSettings.LicenceSettings.Current.Font + StringTable.GetFontEndMarker() + extraText + StringTable.GetFontCloseMarker();
+                                }
                                 if (flags.Extra1 == StringTable.GetString3())
                                 {
-                                    flags.Extra1 = GetObjectCompleteText(row.GaebObject, forWord);
+                                    flags.Extra1 = extraText;
                                 }
                                 else if (flags.Extra2 == StringTable.GetString3())
                                 {
-                                    flags.Extra2 = GetObjectCompleteText(row.GaebObject, forWord);
+                                    flags.Extra2 = extraText;
                                 }
                                 else if (flags.Extra3 == StringTable.GetString3())
                                 {
-                                    flags.Extra3 = GetObjectCompleteText(row.GaebObject, forWord);
-                                }
-
-                                // The font wrap is applied when LTStandard is on or when the
-                                // output is not for Word.
-                                if (LicenceSettings.LicenceSettings.Current.LTStandard == true || forWord == false)
-                                {
-                                    flags.Extra1 = StringTable.GetFontStartMarker() + LicenceSettings.LicenceSettings.Current.Font + StringTable.GetFontEndMarker() + flags.Extra1 + StringTable.GetFontCloseMarker();
-                                    flags.Extra2 = StringTable.GetFontStartMarker() + LicenceSettings.LicenceSettings.Current.Font + StringTable.GetFontEndMarker() + flags.Extra2 + StringTable.GetFontCloseMarker();
-                                    flags.Extra3 = StringTable.GetFontStartMarker() + LicenceSettings.LicenceSettings.Current.Font + StringTable.GetFontEndMarker() + flags.Extra3 + StringTable.GetFontCloseMarker();
+                                    flags.Extra3 = extraText;
                                 }
                             }
                         }

@@ -40,12 +40,12 @@ namespace ExcelExport
 					line = textreader.ReadLine();
 					while(line != null) {
 						// Trim the white spaces
-						line = line.Trim().ToUpper();
+						line = line.Trim();
 
 						if(line != "") {
 							// This is a section
 							if(line.StartsWith("[") && line.EndsWith("]")) {
-								currentSection = line.Substring(1, line.Length-2);
+								currentSection = line.Substring(1, line.Length-2).ToUpper();
 							}
 							// This is a key
 							else {
@@ -61,17 +61,15 @@ namespace ExcelExport
 
                                 key.Section = currentSection;
 
-                                // Key text before "=" is not trimmed, so "A = 1" stores key "A "
-                                // and value " 1".
-                                key.Key = keyPair[0];
+                                // Key and value are trimmed, so "A = 1" stores key "A" and value "1".
+                                key.Key = keyPair[0].Trim().ToUpper();
 								// A line without "=" keeps a null value; SaveTo writes it back as
 								// the bare key.
 								if(keyPair.Length > 1)
-									value = keyPair[1];
+									value = keyPair[1].Trim();
 
-								// Hashtable.Add throws on a repeated key in the same section, so a
-								// file with a duplicate key fails to load.
-								keyPairs.Add(key, value);
+								// A key repeated in the same section keeps its last value.
+								keyPairs[key] = value;
 
 							}
 
@@ -184,9 +182,8 @@ namespace ExcelExport
             }
 
             try {
-                TextWriter tw = new StreamWriter(path, false);
-                tw.Write(strToSave);
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(path, false))
+                    tw.Write(strToSave);
             } catch (Exception e) {
                 throw e;
             } 

@@ -60,8 +60,7 @@ namespace ExcelExport
             }
         }
         /// <summary>
-        /// Style is saved but LoadSettings never applies it. Errors are swallowed, so a failed save
-        /// goes unnoticed.
+        /// Style is saved but LoadSettings never applies it. Errors go to the caller.
         /// </summary>
         public static void SaveSettings()
         {
@@ -75,13 +74,13 @@ namespace ExcelExport
                 LookAndFeelSettings.Instance.Style = (int)UserLookAndFeel.Default.Style;
                 LookAndFeelSettings.Instance.UseWindowsXpTheme = UserLookAndFeel.Default.UseWindowsXPTheme;
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(LookAndFeelSettings));
-                // Overwrites the file; the writer is not closed if Serialize throws.
-                StreamWriter writer = new StreamWriter(path);
-                xmlSerializer.Serialize(writer, LookAndFeelSettings.Instance);
-                writer.Close();
+                // Overwrites the file; the writer is closed even if Serialize throws.
+                using (StreamWriter writer = new StreamWriter(path))
+                    xmlSerializer.Serialize(writer, LookAndFeelSettings.Instance);
             }
             catch
             {
+                throw;
             }
         }
     }

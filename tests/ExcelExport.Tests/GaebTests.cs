@@ -184,8 +184,7 @@ namespace ExcelExport.Tests
         {
             Assert.True(ExportTextHelper.HasFractionalCents(1.234m));
             Assert.False(ExportTextHelper.HasFractionalCents(1.23m));
-            // Convert.ToInt64 rounds, so a remainder of .5 or more gives false.
-            Assert.False(ExportTextHelper.HasFractionalCents(1.236m));
+            Assert.True(ExportTextHelper.HasFractionalCents(1.236m));
             Assert.False(ExportTextHelper.HasFractionalCents(-1.234m));
         }
 

@@ -18,9 +18,10 @@ namespace ExcelExport.Tests
         [Fact]
         public void KeysAndSectionsIgnoreCaseAndKeysBeforeASectionGoToRoot()
         {
-            IniFile ini = Load("Lead=1\n[Export]\nFormat=xlsx\n");
+            IniFile ini = Load("Lead=1\n[Export]\nFormat=xlsx\nMappe = Angebot LV\n");
             Assert.Equal("1", ini.GetValue("root", "lead"));
-            Assert.Equal("XLSX", ini.GetValue("export", "FORMAT"));
+            Assert.Equal("xlsx", ini.GetValue("export", "FORMAT"));
+            Assert.Equal("Angebot LV", ini.GetValue("Export", "Mappe"));
             Assert.Null(ini.GetValue("Export", "Missing"));
         }
 
@@ -41,9 +42,9 @@ namespace ExcelExport.Tests
         }
 
         [Fact]
-        public void ADuplicateKeyAndAMissingFileThrow()
+        public void ADuplicateKeyKeepsItsLastValueAndAMissingFileThrows()
         {
-            Assert.Throws<ArgumentException>(() => Load("[A]\nx=1\nX=2\n"));
+            Assert.Equal("2", Load("[A]\nx=1\nX=2\n").GetValue("A", "X"));
             Assert.Throws<FileNotFoundException>(() => new IniFile(TestFolder.File("missing.ini")));
         }
     }
