@@ -59,17 +59,15 @@ namespace LicenceSettings
                 string filepath = Path.Combine(diSub.FullName, filename);
 
                 XmlSerializer ser = new XmlSerializer(typeof(LicenceSettings));
-                StreamWriter sw = new StreamWriter(filepath);
 
-                // If Serialize throws, the writer is never closed and the error is swallowed, so
-                // the file may be left partly written and the next Load will fall back to
-                // defaults.
-                ser.Serialize(sw, Current);
-                sw.Close();
+                // If Serialize throws, the writer is still closed and the error goes to the
+                // caller, which shows it; the file may be left partly written.
+                using (StreamWriter sw = new StreamWriter(filepath))
+                    ser.Serialize(sw, Current);
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -97,7 +95,7 @@ namespace LicenceSettings
         /// <summary>
         /// Stored as given; the value is passed on unchanged as the font name.
         /// </summary>
-        public string Font = "Curier New";
+        public string Font = "Courier New";
         public bool OnlyBookMark;
 
         public bool LetzterFilter;
@@ -179,14 +177,12 @@ namespace LicenceSettings
                 string filepath = Path.Combine(diSub.FullName, filename);
 
                 XmlSerializer ser = new XmlSerializer(typeof(LookAndFeelSettings));
-                StreamWriter sw = new StreamWriter(filepath);
-
-                ser.Serialize(sw, Current);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(filepath))
+                    ser.Serialize(sw, Current);
             }
             catch
             {
-
+                throw;
             }
         }
 
