@@ -6,18 +6,18 @@ namespace ExcelExport
     /// </summary>
     public class CounterSet
     {
-        public double Factor;
-        public int Level;
-        public int Index;
-        public int Slot;
-        public int Step;
-        public int Phase;
-        public int Rank;
-        public int Tier;
-        public int Bucket;
-        public int Group;
-        public int Stage;
-        public int Mark;
+        public double TotalPrice;
+        public int Positions;
+        public int WithoutPrice;
+        public int WithPrice;
+        public int QtyTbd;
+        public int QtyTbdWithoutQuantity;
+        public int QtyTbdWithQuantity;
+        public int LinkedMarkups;
+        public int LinkedMarkupsWithoutPrice;
+        public int LinkedMarkupsWithPrice;
+        public int LinkedMarkupsWithoutQuantity;
+        public int LinkedMarkupsWithQuantity;
         public int Span;
         public int Tally;
         public int Weight;

@@ -145,10 +145,10 @@ namespace ExcelExport
         public static string GetNodeCompleteText(TreeListNode tl, bool plainText = true)
         {
             Object tag;
-            string ktop;
+            string text;
 
             tag = tl.Tag;
-            ktop = StringTable.GetString3();
+            text = StringTable.GetString3();
 
             if (tag != null)
             {
@@ -161,11 +161,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = SubDescr_.Description().gRtfCompleteText();
+                                text = SubDescr_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = SubDescr_.Description().gTextCompleteText();
+                                text = SubDescr_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -185,11 +185,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Item_.Description().gRtfCompleteText();
+                                text = Item_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = Item_.Description().gTextCompleteText();
+                                text = Item_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -209,11 +209,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = MarkupItem_.Description().gRtfCompleteText();
+                                text = MarkupItem_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = MarkupItem_.Description().gTextCompleteText();
+                                text = MarkupItem_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -232,11 +232,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = Description_.gRtfCompleteText();
+                            text = Description_.gRtfCompleteText();
                         }
                         else
                         {
-                            ktop = Description_.gTextCompleteText();
+                            text = Description_.gTextCompleteText();
                         }
 
                     }
@@ -255,11 +255,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Remark_.Description().gRtfCompleteText();
+                                text = Remark_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = Remark_.Description().gTextCompleteText();
+                                text = Remark_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -279,11 +279,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = BoQCtgy_.LblTx().gRtf;
+                                text = BoQCtgy_.LblTx().gRtf;
                             }
                             else
                             {
-                                ktop = BoQCtgy_.LblTx().gText;
+                                text = BoQCtgy_.LblTx().gText;
                             }
                         }
                         catch (Exception ex)
@@ -300,11 +300,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = AddText_.gRtfCompleteText();
+                            text = AddText_.gRtfCompleteText();
                         }
                         else
                         {
-                            ktop = AddText_.gTextCompleteText();
+                            text = AddText_.gTextCompleteText();
                         }
                     }
                     catch (Exception ex)
@@ -313,7 +313,7 @@ namespace ExcelExport
                     }
                 }
             }
-            return ktop;
+            return text;
         }
 
 
@@ -323,10 +323,10 @@ namespace ExcelExport
         public static string GetNodeOutlineText(TreeListNode tl, bool plainText = true)
         {
             Object tag;
-            string ktop;
+            string text;
 
             tag = tl.Tag;
-            ktop = StringTable.GetString3();
+            text = StringTable.GetString3();
 
             if (tag != null)
             {
@@ -339,11 +339,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = SubDescr_.Description().gRtfOutlineText();
+                                text = SubDescr_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = SubDescr_.Description().gTextOutlineText();
+                                text = SubDescr_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -360,11 +360,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Item_.Description().gRtfOutlineText();
+                                text = Item_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = Item_.Description().gTextOutlineText();
+                                text = Item_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -381,11 +381,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = MarkupItem_.Description().gRtfOutlineText();
+                                text = MarkupItem_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = MarkupItem_.Description().gTextOutlineText();
+                                text = MarkupItem_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -401,11 +401,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = Description_.gRtfOutlineText();
+                            text = Description_.gRtfOutlineText();
                         }
                         else
                         {
-                            ktop = Description_.gTextOutlineText();
+                            text = Description_.gTextOutlineText();
                         }
 
                     }
@@ -421,11 +421,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Remark_.Description().gRtfOutlineText();
+                                text = Remark_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = Remark_.Description().gTextOutlineText();
+                                text = Remark_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -442,11 +442,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = BoQCtgy_.LblTx().gRtf;
+                                text = BoQCtgy_.LblTx().gRtf;
                             }
                             else
                             {
-                                ktop = BoQCtgy_.LblTx().gText;
+                                text = BoQCtgy_.LblTx().gText;
                             }
                         }
                         catch { }
@@ -460,17 +460,17 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = AddText_.gRtfOutlineText();
+                            text = AddText_.gRtfOutlineText();
                         }
                         else
                         {
-                            ktop = AddText_.gTextOutlineText();
+                            text = AddText_.gTextOutlineText();
                         }
                     }
                     catch { }
                 }
             }
-            return ktop;
+            return text;
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace ExcelExport
         /// </summary>
         public static string GetObjectCompleteText(Object tag, bool plainText = true)
         {
-            string ktop;
+            string text;
             GX_SubDescr SubDescr_;
             GX_Item Item_;
             GX_MarkupItem MarkupItem_;
@@ -489,7 +489,7 @@ namespace ExcelExport
             GX_Remark Remark_;
             GX_BoQCtgy BoQCtgy_;
             GX_AddText AddText_;
-            ktop = StringTable.GetString3();
+            text = StringTable.GetString3();
 
             if (tag != null)
             {
@@ -502,11 +502,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = SubDescr_.Description().gRtfCompleteText();
+                                text = SubDescr_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = SubDescr_.Description().gTextCompleteText();
+                                text = SubDescr_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -526,11 +526,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Item_.Description().gRtfCompleteText();
+                                text = Item_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = Item_.Description().gTextCompleteText();
+                                text = Item_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -550,11 +550,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = MarkupItem_.Description().gRtfCompleteText();
+                                text = MarkupItem_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = MarkupItem_.Description().gTextCompleteText();
+                                text = MarkupItem_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -572,11 +572,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = Description_.gRtfCompleteText();
+                            text = Description_.gRtfCompleteText();
                         }
                         else
                         {
-                            ktop = Description_.gTextCompleteText();
+                            text = Description_.gTextCompleteText();
                         }
 
                     }
@@ -595,11 +595,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Remark_.Description().gRtfCompleteText();
+                                text = Remark_.Description().gRtfCompleteText();
                             }
                             else
                             {
-                                ktop = Remark_.Description().gTextCompleteText();
+                                text = Remark_.Description().gTextCompleteText();
                             }
                         }
                         catch (Exception ex)
@@ -619,11 +619,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = BoQCtgy_.LblTx().gRtf;
+                                text = BoQCtgy_.LblTx().gRtf;
                             }
                             else
                             {
-                                ktop = BoQCtgy_.LblTx().gText;
+                                text = BoQCtgy_.LblTx().gText;
                             }
                         }
                         catch (Exception ex)
@@ -640,11 +640,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = AddText_.gRtfCompleteText();
+                            text = AddText_.gRtfCompleteText();
                         }
                         else
                         {
-                            ktop = AddText_.gTextCompleteText();
+                            text = AddText_.gTextCompleteText();
                         }
                     }
                     catch (Exception ex)
@@ -653,7 +653,7 @@ namespace ExcelExport
                     }
                 }
             }
-            return ktop;
+            return text;
         }
 
 
@@ -663,8 +663,8 @@ namespace ExcelExport
         /// </summary>
         public static string GetObjectOutlineText(Object tag, bool plainText = true)
         {
-            string ktop;
-            ktop = StringTable.GetString3();
+            string text;
+            text = StringTable.GetString3();
             GX_SubDescr SubDescr_;
             GX_Item Item_;
             GX_MarkupItem MarkupItem_;
@@ -685,11 +685,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = SubDescr_.Description().gRtfOutlineText();
+                                text = SubDescr_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = SubDescr_.Description().gTextOutlineText();
+                                text = SubDescr_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -704,11 +704,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Item_.Description().gRtfOutlineText();
+                                text = Item_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = Item_.Description().gTextOutlineText();
+                                text = Item_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -725,11 +725,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = MarkupItem_.Description().gRtfOutlineText();
+                                text = MarkupItem_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = MarkupItem_.Description().gTextOutlineText();
+                                text = MarkupItem_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -745,11 +745,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = Description_.gRtfOutlineText();
+                            text = Description_.gRtfOutlineText();
                         }
                         else
                         {
-                            ktop = Description_.gTextOutlineText();
+                            text = Description_.gTextOutlineText();
                         }
 
                     }
@@ -765,11 +765,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = Remark_.Description().gRtfOutlineText();
+                                text = Remark_.Description().gRtfOutlineText();
                             }
                             else
                             {
-                                ktop = Remark_.Description().gTextOutlineText();
+                                text = Remark_.Description().gTextOutlineText();
                             }
                         }
                         catch { }
@@ -786,11 +786,11 @@ namespace ExcelExport
                         {
                             if (plainText == true)
                             {
-                                ktop = BoQCtgy_.LblTx().gRtf;
+                                text = BoQCtgy_.LblTx().gRtf;
                             }
                             else
                             {
-                                ktop = BoQCtgy_.LblTx().gText;
+                                text = BoQCtgy_.LblTx().gText;
                             }
                         }
                         catch { }
@@ -804,11 +804,11 @@ namespace ExcelExport
                     {
                         if (plainText == true)
                         {
-                            ktop = AddText_.gRtfOutlineText();
+                            text = AddText_.gRtfOutlineText();
                         }
                         else
                         {
-                            ktop = AddText_.gTextOutlineText();
+                            text = AddText_.gTextOutlineText();
                         }
                     }
                     catch { }
@@ -817,15 +817,15 @@ namespace ExcelExport
 
             // The outline item tag is stripped from every result longer than two characters.
             // Shorter results are returned as they are.
-            if (ktop.Length > 2)
+            if (text.Length > 2)
             {
-                if (ktop.IndexOf(StringTable.GetOutlineItemTag()) > -1)
+                if (text.IndexOf(StringTable.GetOutlineItemTag()) > -1)
                 {
-                    ktop = ktop.Replace(StringTable.GetOutlineItemTag(), StringTable.GetString3());
+                    text = text.Replace(StringTable.GetOutlineItemTag(), StringTable.GetString3());
                 }
             }
 
-            return ktop;
+            return text;
         }
 
 
@@ -896,16 +896,15 @@ namespace ExcelExport
         /// 6 and 10 and becomes 13 characters, and the check at 14 then stops. An empty value, a
         /// missing item, a missing description or any exception gives the empty result.
         /// </summary>
-        public static string FormatStLNo(GX_Item _GX_Item)
+        public static string FormatStLNo(GX_Item item)
         {
             try
             {
-                if (_GX_Item != null)
+                if (item != null)
                 {
-                    var gx_item = _GX_Item as GX_Item;
-                    if (gx_item.Description() != null)
+                    if (item.Description() != null)
                     {
-                        var StLNo_ = gx_item.Description().StLNo();
+                        var StLNo_ = item.Description().StLNo();
                         var tmp = StLNo_.gValue;
                         if (tmp != StringTable.GetString3())
                         {
@@ -955,9 +954,7 @@ namespace ExcelExport
                 {
                     if (tag1 is GX_Item)
                     {
-                        GX_Item GX_Item_ = (GX_Item)tag1;
-                        string No_ = FormatStLNo(GX_Item_);
-                        return No_;
+                        return FormatStLNo((GX_Item)tag1);
                     }
                 }
             }
@@ -972,18 +969,16 @@ namespace ExcelExport
         /// Joins catalogue name, version date, work category and group with the number separator. A
         /// missing STLB block or any exception gives the empty result.
         /// </summary>
-        public static string GetCatalogLabel(GX_Item _GX_Item)
+        public static string GetCatalogLabel(GX_Item item)
         {
             try
             {
-                if (_GX_Item != null)
+                if (item != null)
                 {
-
-                    GX_Item gx_item = _GX_Item;
-                    if (gx_item.Description() != null)
+                    if (item.Description() != null)
                     {
 
-                        GX_STLBBau STLBBau = gx_item.Description().STLBBau();
+                        GX_STLBBau STLBBau = item.Description().STLBBau();
                         if (STLBBau == null)
                         {
                             return StringTable.GetString3();
@@ -1010,9 +1005,7 @@ namespace ExcelExport
                 {
                     if (tag1 is GX_Item)
                     {
-                        GX_Item GX_Item_ = (GX_Item)tag1;
-                        string No_ = GetCatalogLabel(GX_Item_);
-                        return No_;
+                        return GetCatalogLabel((GX_Item)tag1);
                     }
                 }
             }
@@ -1052,13 +1045,13 @@ namespace ExcelExport
         }
 
         /// <summary>
-        /// Builds a new print document from _prt_tmp, one output row per source row. Markup item
+        /// Builds a new print document from document, one output row per source row. Markup item
         /// text is queued in tmpAddText and emitted as blank-line rows (PrintS 3). The
         /// LicenceSettings switches and forWord choose which text, prices and formatting each row
-        /// gets. flags.Extra1 to Extra3 are cleared and then filled with up to three top-level
+        /// gets. award.Extra1 to Extra3 are cleared and then filled with up to three top-level
         /// additional texts. The progress bar is reset several times and ends at 0.
         /// </summary>
-        public static BoqDocument BuildPositionTable(BoqDocument _prt_tmp, AwardSummary flags, bool isGRVisible, ProgressBar progressBar_process, bool forWord)
+        public static BoqDocument BuildPositionTable(BoqDocument document, AwardSummary award, bool isGRVisible, ProgressBar progressBar_process, bool forWord)
         {
             BoqDocument prt_tmp = new BoqDocument();
             BoqDocument tmpAddText = new BoqDocument();
@@ -1070,18 +1063,18 @@ namespace ExcelExport
 
             // The Extra slots are cleared first because they fill first-empty-first below. Any
             // values left over from an earlier call would otherwise block the slots.
-            flags.Extra1 = StringTable.GetString3();
-            flags.Extra2 = StringTable.GetString3();
-            flags.Extra3 = StringTable.GetString3();
+            award.Extra1 = StringTable.GetString3();
+            award.Extra2 = StringTable.GetString3();
+            award.Extra3 = StringTable.GetString3();
 
 
             progressBar_process.Value = 0;
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
-                // addRow is inverted: when it is true, the row is left out of the output (see the
-                // end of the loop). Bookmark-only mode, short-text-only Word mode and top-level
-                // additional texts set it.
-                bool addRow = false;
+                // When skipRow is true, the row is left out of the output (see the end of the
+                // loop). Bookmark-only mode, short-text-only Word mode and top-level additional
+                // texts set it.
+                bool skipRow = false;
                 // Value is only advanced while Value + 1 stays below Maximum, so it never reaches
                 // or passes Maximum. Setting a value above Maximum throws in WinForms.
                 if (progressBar_process.Value >= 0)
@@ -1279,9 +1272,9 @@ namespace ExcelExport
                 prt_tmp1Row.PrintZE = 0;
                 prt_tmp1Row.PrintZEME = GetDefaultText();
                 prt_tmp1Row.PrintZeiteinheit = GetDefaultText();
-                // The time columns are switched on whenever flags.Time is non-empty. An empty OZ
+                // The time columns are switched on whenever award.Time is non-empty. An empty OZ
                 // or a special text row switches them off again.
-                if (flags.Time != StringTable.GetString3())
+                if (award.Time != StringTable.GetString3())
                 {
                     prt_tmp1Row.PrintZE = 1;
                 }
@@ -1395,7 +1388,7 @@ namespace ExcelExport
                     {
                         if (HasCompleteTsb(row.GaebObject) == false)
                         {
-                            addRow = true;
+                            skipRow = true;
                         }
                     }
                 }
@@ -1423,11 +1416,11 @@ namespace ExcelExport
                         prt_tmp1Row.PrintST = 1;
                         if (LicenceSettings.LicenceSettings.Current.Dlg_WORD_KT == true)
                         {
-                            addRow = true;
+                            skipRow = true;
                         }
                         if (LicenceSettings.LicenceSettings.Current.Dlg_OnlyBookMark == true)
                         {
-                            addRow = true;
+                            skipRow = true;
                         }
                         var gaebItem = row.GaebObject as GX_AddText;
 
@@ -1437,9 +1430,9 @@ namespace ExcelExport
                             // An additional text whose parent is the GX_GAEB root goes into the
                             // first empty Extra slot and is never printed as a row. A fourth or
                             // later such text is dropped.
-                            if (((G_Object)gaebItem).gParentObject() is GX_GAEB)
+                            if (gaebItem.gParentObject() is GX_GAEB)
                             {
-                                addRow = true;
+                                skipRow = true;
                                 string extraText = GetObjectCompleteText(row.GaebObject, forWord);
 
                                 // The font wrap is applied to this text when LTStandard is on or
@@ -1448,17 +1441,17 @@ namespace ExcelExport
                                 {
                                     extraText = StringTable.GetFontStartMarker() + LicenceSettings.LicenceSettings.Current.Font + StringTable.GetFontEndMarker() + extraText + StringTable.GetFontCloseMarker();
                                 }
-                                if (flags.Extra1 == StringTable.GetString3())
+                                if (award.Extra1 == StringTable.GetString3())
                                 {
-                                    flags.Extra1 = extraText;
+                                    award.Extra1 = extraText;
                                 }
-                                else if (flags.Extra2 == StringTable.GetString3())
+                                else if (award.Extra2 == StringTable.GetString3())
                                 {
-                                    flags.Extra2 = extraText;
+                                    award.Extra2 = extraText;
                                 }
-                                else if (flags.Extra3 == StringTable.GetString3())
+                                else if (award.Extra3 == StringTable.GetString3())
                                 {
-                                    flags.Extra3 = extraText;
+                                    award.Extra3 = extraText;
                                 }
                             }
                         }
@@ -1479,11 +1472,11 @@ namespace ExcelExport
 
                         if (LicenceSettings.LicenceSettings.Current.Dlg_WORD_KT == true)
                         {
-                            addRow = true;
+                            skipRow = true;
                         }
                         if (LicenceSettings.LicenceSettings.Current.Dlg_OnlyBookMark == true)
                         {
-                            addRow = true;
+                            skipRow = true;
                         }
                     }
 
@@ -1596,10 +1589,10 @@ namespace ExcelExport
                     }
 
                     // A multi-price row shows up to six component prices. PrintEPA takes
-                    // flags.UpCompCount. Null components and Blankett mode leave the default text.
+                    // award.UpCompCount. Null components and Blankett mode leave the default text.
                     if (row.PosArt == StringTable.GetMultiPriceType())
                     {
-                        prt_tmp1Row.PrintEPA = flags.UpCompCount;
+                        prt_tmp1Row.PrintEPA = award.UpCompCount;
                         prt_tmp1Row.PrintEP1 = GetDefaultText();
                         prt_tmp1Row.PrintEP2 = GetDefaultText();
                         prt_tmp1Row.PrintEP3 = GetDefaultText();
@@ -1710,7 +1703,7 @@ namespace ExcelExport
 
                 // The output row gets its ID from NewLVRow, so the ID tested in the placeholder
                 // step above is the new row's ID, not the source row's.
-                if (addRow == false) { prt_tmp.Positions.AddLVRow(prt_tmp1Row); }
+                if (skipRow == false) { prt_tmp.Positions.AddLVRow(prt_tmp1Row); }
 
 
             }
@@ -1765,13 +1758,13 @@ namespace ExcelExport
             progressBar_process.Value = 0;
 
 
-            // Final pass over the output. col stays true until a PrintS 2 row shows a real EP,
-            // meaning one that is neither the default text nor empty. A CheckIsBlank row that is
-            // reached while col is still true gets its GP replaced by the default text. A
-            // CheckIsBlank row re-arms addEPCheck, so the next PrintS 2 row sets col back to true
-            // and starts a new block. The test on each row runs before that row's own reset, so
+            // Final pass over the output. noPriceYet stays true until a PrintS 2 row shows a real
+            // EP, meaning one that is neither the default text nor empty. A CheckIsBlank row that
+            // is reached while noPriceYet is still true gets its GP replaced by the default text.
+            // A CheckIsBlank row re-arms addEPCheck, so the next PrintS 2 row sets noPriceYet back
+            // to true and starts a new block. The test on each row runs before that row's own reset, so
             // the result depends on row order.
-            bool col = true;
+            bool noPriceYet = true;
             bool addEPCheck = true;
             progressBar_process.Maximum = prt_tmp.Positions.Rows.Count;
             progressBar_process.Value = 0;
@@ -1788,7 +1781,7 @@ namespace ExcelExport
                 {
                     if (row.CheckIsBlank == true)
                     {
-                        if (col == true)
+                        if (noPriceYet == true)
                         {
                             row.PrintGP = GetDefaultText();
                         }
@@ -1799,14 +1792,14 @@ namespace ExcelExport
                 {
                     if (addEPCheck == true)
                     {
-                        col = true;
+                        noPriceYet = true;
                         addEPCheck = false;
                     }
                     if (!row.IsPrintEPNull())
                     {
                         if (row.PrintEP != GetDefaultText() && row.PrintEP != StringTable.GetString3())
                         {
-                            col = false;
+                            noPriceYet = false;
                         }
                     }
                 }
@@ -1822,10 +1815,10 @@ namespace ExcelExport
         /// markup types, and EU-marked types are excluded. The decimal GP is converted to double,
         /// so the total can pick up binary rounding.
         /// </summary>
-        public static double SumTotalPrice(BoqDocument _prt_tmp)
+        public static double SumTotalPrice(BoqDocument document)
         {
-            double BIGPoorUni = 0;
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            double total = 0;
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
                 if ((!row.IsPosArtNull()) && (!row.IsOZNull()) && (row.OZ != StringTable.GetString3()))
                 {
@@ -1855,66 +1848,68 @@ namespace ExcelExport
                     {
                         if (used == true && !row.IsGPNull())
                         {
-                            BIGPoorUni += Convert.ToDouble(row.GP);
+                            total += Convert.ToDouble(row.GP);
                         }
                     }
                 }
             }
-            return BIGPoorUni;
+            return total;
 
         }
         /// <summary>
-        /// Counts rows with a type and a non-empty OZ. A linked markup row adds to Level and Tier.
-        /// Its EP adds to Bucket when zero or null, and to Group and Slot otherwise. Its Menge adds
-        /// to Stage when zero or null, and to Mark otherwise.
+        /// Counts rows with a type and a non-empty OZ. A linked markup row adds to Positions and
+        /// LinkedMarkups. Its EP adds to LinkedMarkupsWithoutPrice when zero or null, and to
+        /// LinkedMarkupsWithPrice and WithPrice otherwise. Its Menge adds to
+        /// LinkedMarkupsWithoutQuantity when zero or null, and to LinkedMarkupsWithQuantity
+        /// otherwise.
         /// </summary>
-        public static CounterSet ComputeStatistics(BoqDocument _prt_tmp)
+        public static CounterSet ComputeStatistics(BoqDocument document)
         {
-            CounterSet back = new CounterSet();
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            CounterSet statistics = new CounterSet();
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
                 if ((!row.IsPosArtNull()) && (!row.IsOZNull()) && (row.OZ != StringTable.GetString3()))
                 {
                     if (row.PosArt == StringTable.GetLinkedMarkupType())
                     {
-                        back.Level += 1;
-                        back.Tier += 1;
+                        statistics.Positions += 1;
+                        statistics.LinkedMarkups += 1;
                         if (!row.IsEPNull())
                         {
                             if (row.EP == 0)
                             {
-                                back.Bucket += 1;
+                                statistics.LinkedMarkupsWithoutPrice += 1;
                             }
                             else
                             {
-                                back.Group += 1;
-                                back.Slot += 1;
+                                statistics.LinkedMarkupsWithPrice += 1;
+                                statistics.WithPrice += 1;
                             }
                         }
                         else
                         {
-                            back.Bucket += 1;
+                            statistics.LinkedMarkupsWithoutPrice += 1;
                         }
                         if (!row.IsMengeNull())
                         {
                             if (row.Menge == 0)
                             {
-                                back.Stage += 1;
+                                statistics.LinkedMarkupsWithoutQuantity += 1;
                             }
                             else
                             {
-                                back.Mark += 1;
+                                statistics.LinkedMarkupsWithQuantity += 1;
                             }
 
                         }
                         else
                         {
-                            back.Stage += 1;
+                            statistics.LinkedMarkupsWithoutQuantity += 1;
                         }
                     }
-                    // Ordinary rows add to Level, and their EP adds to Index when zero or null,
-                    // and to Slot otherwise. VAT and EU-marked rows are counted here even though
-                    // SumTotalPrice leaves them out.
+                    // Ordinary rows add to Positions, and their EP adds to WithoutPrice when zero
+                    // or null, and to WithPrice otherwise. VAT and EU-marked rows are counted here
+                    // even though SumTotalPrice leaves them out.
                     if (
                         (row.PosArt != StringTable.GetMarkupItemType())
                         && (row.PosArt != StringTable.GetSpecialTextType())
@@ -1925,21 +1920,21 @@ namespace ExcelExport
                         && (row.PosArt != StringTable.GetPerformanceDescriptionType())
                         )
                     {
-                        back.Level += 1;
+                        statistics.Positions += 1;
                         if (!row.IsEPNull())
                         {
                             if (row.EP == 0)
                             {
-                                back.Index += 1;
+                                statistics.WithoutPrice += 1;
                             }
                             else
                             {
-                                back.Slot += 1;
+                                statistics.WithPrice += 1;
                             }
                         }
                         else
                         {
-                            back.Index += 1;
+                            statistics.WithoutPrice += 1;
                         }
                     }
                     var gObj = row.GaebObject;
@@ -1949,27 +1944,28 @@ namespace ExcelExport
                             if (gObj is GX_Item)
                             {
                                 var item = gObj as GX_Item;
-                                // Items whose quantity is still to be determined add to Step.
-                                // Their Menge adds to Phase when zero or null, and to Rank
-                                // otherwise. This is independent of the type tests above.
+                                // Items whose quantity is still to be determined add to QtyTbd.
+                                // Their Menge adds to QtyTbdWithoutQuantity when zero or null,
+                                // and to QtyTbdWithQuantity otherwise. This is independent of the
+                                // type tests above.
                                 if (item.QtyTBD == StringTable.GetString0())
                                 {
-                                    back.Step += 1;
+                                    statistics.QtyTbd += 1;
                                     if (!row.IsMengeNull())
                                     {
                                         if (row.Menge == 0)
                                         {
-                                            back.Phase += 1;
+                                            statistics.QtyTbdWithoutQuantity += 1;
                                         }
                                         else
                                         {
-                                            back.Rank += 1;
+                                            statistics.QtyTbdWithQuantity += 1;
                                         }
 
                                     }
                                     else
                                     {
-                                        back.Phase += 1;
+                                        statistics.QtyTbdWithoutQuantity += 1;
                                     }
                                 }
                             }
@@ -1979,9 +1975,9 @@ namespace ExcelExport
 
                 }
             }
-            // Factor holds the same total as SumTotalPrice.
-            back.Factor = SumTotalPrice(_prt_tmp);
-            return back;
+            // TotalPrice holds the same total as SumTotalPrice.
+            statistics.TotalPrice = SumTotalPrice(document);
+            return statistics;
         }
 
 
@@ -1992,15 +1988,15 @@ namespace ExcelExport
         /// rows: attID on items and RefPerfNo and PerfNo on performance descriptions. Reference
         /// lookups only find rows that were labelled earlier, so call order matters.
         /// </summary>
-        public static string GetPrintLabel(BoqDocument.BoqRow _tmp1Row, BoqDocument _prt_tmp)
+        public static string GetPrintLabel(BoqDocument.BoqRow printRow, BoqDocument document)
         {
-            Object readeRow = _tmp1Row.GaebObject;
+            Object gaebObject = printRow.GaebObject;
 
-            if (readeRow != null)
+            if (gaebObject != null)
             {
-                if (readeRow is GX_Item)
+                if (gaebObject is GX_Item)
                 {
-                    GX_Item gaebItem = (GX_Item)readeRow;
+                    GX_Item gaebItem = (GX_Item)gaebObject;
                     if (gaebItem.QtyTBD == StringTable.GetString0())
                     {
                         return StringTable.GetQuantityDeterminationLabel();
@@ -2011,17 +2007,16 @@ namespace ExcelExport
                         return StringTable.GetSumDescriptionLabel();
                     }
 
-                    Object refPerfNo_ = gaebItem.RefPerfNo();
-                    if (refPerfNo_ != null)
+                    GX_RefItem refPerfNo = gaebItem.RefPerfNo();
+                    if (refPerfNo != null)
                     {
-                        GX_RefItem RefPerfNo_ = gaebItem.RefPerfNo();
-                        if (RefPerfNo_.att_IDRef != StringTable.GetString3())
+                        if (refPerfNo.att_IDRef != StringTable.GetString3())
                         {
-                            foreach (BoqDocument.BoqRow row1 in _prt_tmp.Positions.Rows)
+                            foreach (BoqDocument.BoqRow row1 in document.Positions.Rows)
                             {
                                 if (!row1.IsPosArtNull() && row1.PosArt == StringTable.GetPerformanceDescriptionType())
                                 {
-                                    if (!row1.IsRefPerfNoNull() && row1.RefPerfNo == RefPerfNo_.att_IDRef)
+                                    if (!row1.IsRefPerfNoNull() && row1.RefPerfNo == refPerfNo.att_IDRef)
                                     {
                                         return StringTable.GetReferencedPerformanceLabel() + row1.PerfNo;
                                     }
@@ -2032,33 +2027,29 @@ namespace ExcelExport
 
                     // attID is stored before the range lookup so that later rows referencing this
                     // item can find it.
-                    _tmp1Row.attID = gaebItem.att_ID;
+                    printRow.attID = gaebItem.att_ID;
 
-                    Object refRNo_ = gaebItem.RefRNo();
+                    GX_RefItem refRNo = gaebItem.RefRNo();
 
-                    if (refRNo_ != null)
+                    if (refRNo != null)
                     {
-                        GX_RefItem RefRNo_ = gaebItem.RefRNo();
-                        if (RefRNo_ != null)
+                        foreach (BoqDocument.BoqRow row1 in document.Positions.Rows)
                         {
-                            foreach (BoqDocument.BoqRow row1 in _prt_tmp.Positions.Rows)
+                            if (!row1.IsattIDNull() && row1.attID == refRNo.att_IDRef)
                             {
-                                if (!row1.IsattIDNull() && row1.attID == RefRNo_.att_IDRef)
-                                {
-                                    return StringTable.GetReferencedRangeLabel() + row1.OZ;
-                                }
+                                return StringTable.GetReferencedRangeLabel() + row1.OZ;
                             }
                         }
                     }
 
                 }
 
-                if (readeRow is GX_SubDescr)
+                if (gaebObject is GX_SubDescr)
                 {
-                    GX_SubDescr _GX_SubDescr = (GX_SubDescr)readeRow;
-                    if (!_GX_SubDescr.SubDNo_isEmpty())
+                    GX_SubDescr subDescr = (GX_SubDescr)gaebObject;
+                    if (!subDescr.SubDNo_isEmpty())
                     {
-                        return string.Concat(StringTable.GetSubDescriptionLabel(), _GX_SubDescr.SubDNo);
+                        return string.Concat(StringTable.GetSubDescriptionLabel(), subDescr.SubDNo);
                     }
                     else
                     {
@@ -2070,102 +2061,102 @@ namespace ExcelExport
             }
 
 
-            if (!_tmp1Row.IsPosArtNull())
+            if (!printRow.IsPosArtNull())
             {
-                if (_tmp1Row.PosArt == StringTable.GetNoPriceType())
+                if (printRow.PosArt == StringTable.GetNoPriceType())
                 {
                     return StringTable.GetNoPriceLabel();
                 }
 
-                if (_tmp1Row.PosArt == StringTable.GetPerformanceDescriptionType())
+                if (printRow.PosArt == StringTable.GetPerformanceDescriptionType())
                 {
 
-                    string PosArt_ = StringTable.GetPerformanceDescriptionLabel();
+                    string label = StringTable.GetPerformanceDescriptionLabel();
 
-                    readeRow = _tmp1Row.GaebObject;
+                    gaebObject = printRow.GaebObject;
 
-                    if (readeRow != null)
+                    if (gaebObject != null)
                     {
-                        if (readeRow is GX_PerfDescr)
+                        if (gaebObject is GX_PerfDescr)
                         {
-                            GX_PerfDescr _gx_perfDescr = (GX_PerfDescr)readeRow;
+                            GX_PerfDescr perfDescr = (GX_PerfDescr)gaebObject;
 
-                            if (!_gx_perfDescr.PerfNo_isEmpty())
+                            if (!perfDescr.PerfNo_isEmpty())
                             {
-                                PosArt_ = PosArt_ + _gx_perfDescr.PerfNo.ToString();
+                                label = label + perfDescr.PerfNo.ToString();
                                 // Recording att_ID and PerfNo lets items labelled later resolve
                                 // their performance reference to this number.
-                                _tmp1Row.RefPerfNo = _gx_perfDescr.att_ID.ToString();
-                                _tmp1Row.PerfNo = _gx_perfDescr.PerfNo.ToString();
+                                printRow.RefPerfNo = perfDescr.att_ID.ToString();
+                                printRow.PerfNo = perfDescr.PerfNo.ToString();
                             }
                         }
                     }
 
 
-                    return PosArt_;
+                    return label;
                 }
 
-                if (_tmp1Row.PosArt == StringTable.GetLumpSumType())
+                if (printRow.PosArt == StringTable.GetLumpSumType())
                 {
                     return StringTable.GetLumpSumLabel();
                 }
-                if (_tmp1Row.PosArt == StringTable.GetInsuranceType())
+                if (printRow.PosArt == StringTable.GetInsuranceType())
                 {
                     return StringTable.GetInsuranceLabel();
                 }
-                if (_tmp1Row.PosArt == StringTable.GetBidderGroupType())
+                if (printRow.PosArt == StringTable.GetBidderGroupType())
                 {
                     return StringTable.GetBidderGroupLabel();
                 }
-                if (_tmp1Row.PosArt == StringTable.GetBidderType())
+                if (printRow.PosArt == StringTable.GetBidderType())
                 {
                     return StringTable.GetBidderLabel();
                 }
-                if (_tmp1Row.PosArt == StringTable.GetVatMarkupType())
+                if (printRow.PosArt == StringTable.GetVatMarkupType())
                 {
                     return StringTable.GetVatMarkupLabel();
                 }
                 // A type containing the markup marker or the EU marker is printed as the type text
                 // with that marker replaced.
-                if (_tmp1Row.PosArt.IndexOf(StringTable.GetMarkupMarker()) >= 0)
+                if (printRow.PosArt.IndexOf(StringTable.GetMarkupMarker()) >= 0)
                 {
-                    return _tmp1Row.PosArt.Replace(StringTable.GetMarkupMarker(), StringTable.GetMarkupReplacement());
+                    return printRow.PosArt.Replace(StringTable.GetMarkupMarker(), StringTable.GetMarkupReplacement());
                 }
-                if (_tmp1Row.PosArt.IndexOf(StringTable.GetEuMarker()) >= 0)
+                if (printRow.PosArt.IndexOf(StringTable.GetEuMarker()) >= 0)
                 {
-                    return _tmp1Row.PosArt.Replace(StringTable.GetEuMarker(), StringTable.GetEuReplacement());
+                    return printRow.PosArt.Replace(StringTable.GetEuMarker(), StringTable.GetEuReplacement());
                 }
                 // Lists the OZ of each position linked to this markup through MarkupLinks. The
                 // first OZ follows the start text and the rest follow the join text. Linked
                 // positions with a null OZ or a missing row are skipped.
-                if (_tmp1Row.PosArt == StringTable.GetLinkedMarkupType())
+                if (printRow.PosArt == StringTable.GetLinkedMarkupType())
                 {
-                    string nrStack_ = StringTable.GetLinkedPositionsPrefix();
+                    string linkedPositions = StringTable.GetLinkedPositionsPrefix();
                     bool first = true;
-                    foreach (BoqDocument.BoqRowMarkupLink row in _prt_tmp.MarkupLinks)
+                    foreach (BoqDocument.BoqRowMarkupLink row in document.MarkupLinks)
                     {
-                        if (row.Markup_ID == _tmp1Row.ID)
+                        if (row.Markup_ID == printRow.ID)
                         {
-                            var targetrow = _prt_tmp.Positions.FindByID(row.POS_ID);
+                            var targetrow = document.Positions.FindByID(row.POS_ID);
                             if (targetrow != null)
                             {
                                 if (!(targetrow.IsOZNull()))
                                 {
                                     if (first == true)
                                     {
-                                        nrStack_ = nrStack_ + StringTable.GetLinkedPositionsStart() + targetrow.OZ;
+                                        linkedPositions = linkedPositions + StringTable.GetLinkedPositionsStart() + targetrow.OZ;
                                         first = false;
                                     }
                                     else
                                     {
-                                        nrStack_ = nrStack_ + StringTable.GetLinkedPositionsJoin() + targetrow.OZ;
+                                        linkedPositions = linkedPositions + StringTable.GetLinkedPositionsJoin() + targetrow.OZ;
                                     }
 
                                 }
                             }
                         }
                     }
-                    return nrStack_;
+                    return linkedPositions;
                 }
 
 
@@ -2178,11 +2169,11 @@ namespace ExcelExport
         /// null or zero EP, linked markups with a null or zero quantity, and to-be-determined items
         /// with a null or zero quantity. Empty lists add nothing, so the result can be empty.
         /// </summary>
-        public static List<string> CollectOzList(BoqDocument _prt_tmp)
+        public static List<string> CollectOzList(BoqDocument document)
         {
 
             List<string> outlineNoWithOutPrice = new List<string>();
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
                 if (!row.IsPosArtNull() && !row.IsOZNull() && row.PosArt != StringTable.GetMarkupItemType() && row.PosArt != StringTable.GetSpecialTextType() && row.PosArt != StringTable.GetLongTextType() && row.PosArt != StringTable.GetLinkedMarkupType() && row.PosArt != StringTable.GetPerformanceDescriptionType() && row.PosArt != StringTable.GetInsuranceType() && row.PosArt != StringTable.GetString3())
                 {
@@ -2205,7 +2196,7 @@ namespace ExcelExport
             }
 
             List<string> outlineNoReverseCalc = new List<string>();
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
                 if (!row.IsPosArtNull() && !row.IsOZNull() && row.PosArt == StringTable.GetLinkedMarkupType())
                 {
@@ -2228,7 +2219,7 @@ namespace ExcelExport
             }
 
             List<string> outlineNoYieldCalcWithoutquantity = new List<string>();
-            foreach (BoqDocument.BoqRow row in _prt_tmp.Positions.Rows)
+            foreach (BoqDocument.BoqRow row in document.Positions.Rows)
             {
                 if (!row.IsPosArtNull() && !row.IsOZNull())
                 {
@@ -2265,20 +2256,20 @@ namespace ExcelExport
                 int i;
 
 
-                List<string> back = new List<string>();
+                List<string> result = new List<string>();
                 for (i = 0; i < outlineNoWithOutPrice.Count; i++)
                 {
-                    back.Add(outlineNoWithOutPrice[i]);
+                    result.Add(outlineNoWithOutPrice[i]);
                 }
                 for (i = 0; i < outlineNoReverseCalc.Count; i++)
                 {
-                    back.Add(outlineNoReverseCalc[i]);
+                    result.Add(outlineNoReverseCalc[i]);
                 }
                 for (i = 0; i < outlineNoYieldCalcWithoutquantity.Count; i++)
                 {
-                    back.Add(outlineNoYieldCalcWithoutquantity[i]);
+                    result.Add(outlineNoYieldCalcWithoutquantity[i]);
                 }
-                return back;
+                return result;
             }
         }
 
@@ -2286,9 +2277,9 @@ namespace ExcelExport
         /// The column value is compared as ToString(), so a DBNull cell compares as the empty
         /// string. Returns the first match or null.
         /// </summary>
-        public static BoqDocument.BoqRow FindRowByValue(BoqDocument _prt_tmp, string columnName, string searchOZ)
+        public static BoqDocument.BoqRow FindRowByValue(BoqDocument document, string columnName, string searchOZ)
         {
-            foreach (BoqDocument.BoqRow row in (_prt_tmp.Positions))
+            foreach (BoqDocument.BoqRow row in (document.Positions))
             {
                 if (row[columnName].ToString() == searchOZ)
                 {
@@ -2301,9 +2292,9 @@ namespace ExcelExport
         /// Tries an exact match first, then compares with leading zeros stripped from both sides.
         /// Example: "007" finds "7". An all-zero key strips to empty, so "000" finds "0".
         /// </summary>
-        public static BoqDocument.BoqRow FindRowByTrimmedValue(BoqDocument _prt_tmp, string columnName, string searchOZ)
+        public static BoqDocument.BoqRow FindRowByTrimmedValue(BoqDocument document, string columnName, string searchOZ)
         {
-            foreach (BoqDocument.BoqRow row in (_prt_tmp.Positions))
+            foreach (BoqDocument.BoqRow row in (document.Positions))
             {
                 if (row[columnName].ToString() == searchOZ)
                 {
@@ -2311,13 +2302,13 @@ namespace ExcelExport
                 }
             }
 
-            var strFind1 = searchOZ.TrimStart('0');
+            var trimmedSearch = searchOZ.TrimStart('0');
 
-            foreach (BoqDocument.BoqRow row in (_prt_tmp.Positions))
+            foreach (BoqDocument.BoqRow row in (document.Positions))
             {
-                string StrFind2 = row[columnName].ToString();
-                StrFind2 = StrFind2.TrimStart('0');
-                if (StrFind2 == strFind1)
+                string trimmedValue = row[columnName].ToString();
+                trimmedValue = trimmedValue.TrimStart('0');
+                if (trimmedValue == trimmedSearch)
                 {
                     return row;
                 }
@@ -2331,13 +2322,13 @@ namespace ExcelExport
         /// Looks up the category's formatted outline number in the outline column. Any other object
         /// type gives null.
         /// </summary>
-        public static BoqDocument.BoqRow FindRowForCategory(BoqDocument _prt_tmp, object Browser1Row)
+        public static BoqDocument.BoqRow FindRowForCategory(BoqDocument document, object gaebObject)
         {
-            if (Browser1Row != null && Browser1Row is GX_BoQCtgy)
+            if (gaebObject != null && gaebObject is GX_BoQCtgy)
             {
-                var temp = Browser1Row as GX_BoQCtgy;
-                var value = temp.gGetFormattedRNo();
-                return FindRowByValue(_prt_tmp, StringTable.GetOutlineColumnName(), value);
+                var category = gaebObject as GX_BoQCtgy;
+                var value = category.gGetFormattedRNo();
+                return FindRowByValue(document, StringTable.GetOutlineColumnName(), value);
             }
             return null;
 

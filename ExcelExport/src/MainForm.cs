@@ -162,7 +162,7 @@ namespace ExcelExport
 			Award.RecalcTotals();
 			CounterSet statistics = ExportTextHelper.ComputeStatistics(Document);
 			List<string> ozList = ExportTextHelper.CollectOzList(Document);
-			return "Positionen: " + statistics.Level
+			return "Positionen: " + statistics.Positions
 				+ "\nGesamtbetrag netto: " + Award.Total.ToString("N2")
 				+ "\nNach Nachlass: " + Award.TotalAfterDiscount.ToString("N2")
 				+ "\nMwSt.: " + Award.VatAmount.ToString("N2")
