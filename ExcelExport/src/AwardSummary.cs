@@ -44,21 +44,21 @@ namespace ExcelExport
         public void ReadAward(GX_Award award)
         {
             this.Award = award;
-            GX_AwardInfo aI = award.AwardInfo();
-            if (aI != null)
+            GX_AwardInfo awardInfo = award.AwardInfo();
+            if (awardInfo != null)
             {
-                GX_CashDiscount cD = aI.CashDiscount();
-                if (cD != null)
+                GX_CashDiscount cashDiscount = awardInfo.CashDiscount();
+                if (cashDiscount != null)
                 {
-                    this.CashDiscountPercent = cD.DiscountPcnt;
-                    GX_CashDiscDays cDD = cD.CashDiscDays();
+                    this.CashDiscountPercent = cashDiscount.DiscountPcnt;
+                    GX_CashDiscDays cashDiscDays = cashDiscount.CashDiscDays();
                     try
                     {
-                        if (cDD != null)
+                        if (cashDiscDays != null)
                         {
                             // A non-numeric day count is ignored and leaves CashDiscountDays at
                             // its previous value.
-                            this.CashDiscountDays = Convert.ToDouble(cDD.att_Days);
+                            this.CashDiscountDays = Convert.ToDouble(cashDiscDays.att_Days);
                         }
                     }
                     catch
@@ -214,23 +214,23 @@ namespace ExcelExport
         }
         public void WriteAward(GX_Award award)
         {
-            GX_BoQ gX_BoQ = award.BoQ();
-            if (gX_BoQ == null)
+            GX_BoQ boQ = award.BoQ();
+            if (boQ == null)
             {
-                gX_BoQ = award.create_BoQ();
+                boQ = award.create_BoQ();
             }
-            GX_BoQInfo bqinf = gX_BoQ.BoQInfo();
-            if (bqinf == null)
+            GX_BoQInfo boQInfo = boQ.BoQInfo();
+            if (boQInfo == null)
             {
-                bqinf = gX_BoQ.create_BoQInfo();
+                boQInfo = boQ.create_BoQInfo();
             }
-            this.BoqInfo = bqinf;
-            if (bqinf != null)
+            this.BoqInfo = boQInfo;
+            if (boQInfo != null)
             {
-                GX_Totals totals = bqinf.Totals();
+                GX_Totals totals = boQInfo.Totals();
                 if (totals == null)
                 {
-                    totals = bqinf.create_Totals();
+                    totals = boQInfo.create_Totals();
                 }
                 if (totals != null)
                 {
@@ -275,36 +275,36 @@ namespace ExcelExport
                 }
             }
             this.Award = award;
-            GX_AwardInfo gX_AwardInfo = award.AwardInfo();
-            if (gX_AwardInfo == null)
+            GX_AwardInfo awardInfo = award.AwardInfo();
+            if (awardInfo == null)
             {
-                gX_AwardInfo = award.create_AwardInfo();
+                awardInfo = award.create_AwardInfo();
             }
-            if (gX_AwardInfo != null)
+            if (awardInfo != null)
             {
-                GX_CashDiscount gX_CashDiscount = gX_AwardInfo.CashDiscount();
+                GX_CashDiscount cashDiscount = awardInfo.CashDiscount();
                 // Cash discount is written only when days or percent is non-zero; an existing cash
                 // discount is never removed here.
                 if (this.CashDiscountDays != 0.0 || this.CashDiscountPercent != 0.0)
                 {
-                    if (gX_CashDiscount == null)
+                    if (cashDiscount == null)
                     {
-                        gX_CashDiscount = gX_AwardInfo.create_CashDiscount();
+                        cashDiscount = awardInfo.create_CashDiscount();
                     }
-                    if (gX_CashDiscount != null)
+                    if (cashDiscount != null)
                     {
-                        gX_CashDiscount.DiscountPcnt = this.CashDiscountPercent;
-                        GX_CashDiscDays gX_CashDiscDays = gX_CashDiscount.CashDiscDays();
-                        if (gX_CashDiscDays == null)
+                        cashDiscount.DiscountPcnt = this.CashDiscountPercent;
+                        GX_CashDiscDays cashDiscDays = cashDiscount.CashDiscDays();
+                        if (cashDiscDays == null)
                         {
-                            gX_CashDiscDays = gX_CashDiscount.create_CashDiscDays();
+                            cashDiscDays = cashDiscount.create_CashDiscDays();
                         }
                         try
                         {
-                            if (gX_CashDiscDays != null)
+                            if (cashDiscDays != null)
                             {
                                 // Days are written with the current culture's number format.
-                                gX_CashDiscDays.att_Days = this.CashDiscountDays.ToString();
+                                cashDiscDays.att_Days = this.CashDiscountDays.ToString();
                             }
                         }
                         catch
@@ -341,11 +341,11 @@ namespace ExcelExport
             }
             else
             {
-                foreach (G_Object current2 in nodes)
+                foreach (G_Object current in nodes)
                 {
-                    if (schema.ToUpper() == current2.gSchema().ToUpper() && name.ToUpper() == current2.gName().ToUpper())
+                    if (schema.ToUpper() == current.gSchema().ToUpper() && name.ToUpper() == current.gName().ToUpper())
                     {
-                        return current2;
+                        return current;
                     }
                 }
             }
@@ -353,10 +353,10 @@ namespace ExcelExport
         }
         public bool RemoveNode(G_Object parent, string schema, string name)
         {
-            G_Object aC = this.FindNode(parent, schema, name);
-            if (aC != null)
+            G_Object node = this.FindNode(parent, schema, name);
+            if (node != null)
             {
-                aC.gRemove();
+                node.gRemove();
                 return true;
             }
             return false;
@@ -367,10 +367,9 @@ namespace ExcelExport
         /// </summary>
         public void RefreshTotals()
         {
-            GX_BoQInfo gX_BoQInfo = this.BoqInfo;
-            if (gX_BoQInfo != null)
+            if (this.BoqInfo != null)
             {
-                GX_Totals totals = gX_BoQInfo.Totals();
+                GX_Totals totals = this.BoqInfo.Totals();
                 if (totals != null)
                 {
                     this.Vat = totals.VAT;
