@@ -251,7 +251,7 @@ namespace ExcelExport
                     }
                     else
                     {
-                        this.RemoveNode(totals, StringTable.GetString3(), StringTable.ahi());
+                        this.RemoveNode(totals, StringTable.GetString3(), StringTable.GetDiscountPercentNodeName());
                     }
                     if (this.DiscountByAmount)
                     {
@@ -261,7 +261,7 @@ namespace ExcelExport
                     }
                     else
                     {
-                        this.RemoveNode(totals, StringTable.GetString3(), StringTable.ahj());
+                        this.RemoveNode(totals, StringTable.GetString3(), StringTable.GetDiscountAmountNodeName());
                     }
                     if (this.TotalAfterDiscount != 0.0)
                     {

@@ -32,8 +32,8 @@ namespace ExcelExport
             DirectoryInfo dir = new DirectoryInfo(specialFolder);
             // CreateSubdirectory returns the existing folder if present, so this is safe to call
             // on every load.
-            DirectoryInfo fullPath = dir.CreateSubdirectory(StringTable.bam());
-            string path = Path.Combine(fullPath.FullName, StringTable.ban());
+            DirectoryInfo fullPath = dir.CreateSubdirectory(StringTable.GetLookAndFeelFolderName());
+            string path = Path.Combine(fullPath.FullName, StringTable.GetLookAndFeelFileName());
             StreamReader reader = null;
             try
             {
@@ -68,8 +68,8 @@ namespace ExcelExport
             {
                 string specialFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 DirectoryInfo dir = new DirectoryInfo(specialFolder);
-                DirectoryInfo fullPath = dir.CreateSubdirectory(StringTable.bam());
-                string path = Path.Combine(fullPath.FullName, StringTable.ban());
+                DirectoryInfo fullPath = dir.CreateSubdirectory(StringTable.GetLookAndFeelFolderName());
+                string path = Path.Combine(fullPath.FullName, StringTable.GetLookAndFeelFileName());
                 LookAndFeelSettings.Instance.SkinName = UserLookAndFeel.Default.SkinName;
                 LookAndFeelSettings.Instance.Style = (int)UserLookAndFeel.Default.Style;
                 LookAndFeelSettings.Instance.UseWindowsXpTheme = UserLookAndFeel.Default.UseWindowsXPTheme;

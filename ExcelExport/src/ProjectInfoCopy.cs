@@ -7,7 +7,7 @@ namespace ExcelExport
 		public string Description = StringTable.GetString3();
 		public string ProjectName = StringTable.GetString3();
 		public string ProjectLabel = StringTable.GetString3();
-		public string Currency = StringTable.adv();
+		public string Currency = StringTable.GetDefaultCurrency();
 
 		public GX_PrjInfo ProjectInfo;
 		public double Factor = 0.0;

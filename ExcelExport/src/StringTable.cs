@@ -2095,22 +2095,22 @@ internal class StringTable
 		return StringTable.CachedStrings[400] ?? StringTable.Decode(400, 9684, 19);
 	}
 
-	public static string aae()
+	public static string GetCultureName()
 	{
 		return StringTable.CachedStrings[401] ?? StringTable.Decode(401, 9703, 0);
 	}
 
-	public static string adv()
+	public static string GetDefaultCurrency()
 	{
 		return StringTable.CachedStrings[402] ?? StringTable.Decode(402, 9703, 1);
 	}
 
-	public static string ahi()
+	public static string GetDiscountPercentNodeName()
 	{
 		return StringTable.CachedStrings[403] ?? StringTable.Decode(403, 9704, 1);
 	}
 
-	public static string ahj()
+	public static string GetDiscountAmountNodeName()
 	{
 		return StringTable.CachedStrings[404] ?? StringTable.Decode(404, 9705, 1);
 	}
@@ -2125,22 +2125,22 @@ internal class StringTable
 		return StringTable.CachedStrings[406] ?? StringTable.Decode(406, 9707, 1);
 	}
 
-	public static string bam()
+	public static string GetLookAndFeelFolderName()
 	{
 		return StringTable.CachedStrings[407] ?? StringTable.Decode(407, 9708, 1);
 	}
 
-	public static string ban()
+	public static string GetLookAndFeelFileName()
 	{
 		return StringTable.CachedStrings[408] ?? StringTable.Decode(408, 9709, 1);
 	}
 
-	public static string bfi()
+	public static string GetDebugSwitch()
 	{
 		return StringTable.CachedStrings[409] ?? StringTable.Decode(409, 9710, 1);
 	}
 
-	public static string xc()
+	public static string GetErrorCaption()
 	{
 		return StringTable.CachedStrings[410] ?? StringTable.Decode(410, 9711, 1);
 	}
