@@ -16,11 +16,11 @@ namespace ExcelExport
     internal class ComplementTextHelper
     {
         /// <summary>
-        /// Opens one dialog for each complement whose label equals no and whose current body text
-        /// occurs in x. Several matches open several dialogs in turn. There are no null checks, so
-        /// item must have a description and complete text.
+        /// Opens one dialog for each complement whose label equals markLbl and whose current body
+        /// text occurs in completeText. Several matches open several dialogs in turn. There are no
+        /// null checks, so item must have a description and complete text.
         /// </summary>
-        public static void showTextergaenzung(GaebToolBoxV320.GX_Item item, string x, string no)
+        public static void showTextergaenzung(GaebToolBoxV320.GX_Item item, string completeText, string markLbl)
         {
             if (item.Description().CompleteText().ComplTSB == StringTable.GetString0())
             {
@@ -40,23 +40,23 @@ namespace ExcelExport
                                 // A missing body is only created here and not offered for editing
                                 // in this pass.
                                 if (tc.ComplBody() == null) tc.create_ComplBody();
-                                else if (x.Contains(tc.ComplBody().gText) && (tc.att_MarkLbl == no))
+                                else if (completeText.Contains(tc.ComplBody().gText) && (tc.att_MarkLbl == markLbl))
                                 {
                                     GX_MLText body = tc.ComplBody();
-                                    GX_MLText names = tc.ComplCaption();
-                                    ComplementEditForm fte = new ComplementEditForm();
-                                    fte.setzeName(names.gText);
+                                    GX_MLText caption = tc.ComplCaption();
+                                    ComplementEditForm editForm = new ComplementEditForm();
+                                    editForm.setzeName(caption.gText);
                                     // The dialog starts from the trimmed body text, so leading and
                                     // trailing whitespace is not shown.
-                                    fte.setzeBeschreibung(body.gText.Trim());
-                                    if (fte.ShowDialog() == DialogResult.OK)
+                                    editForm.setzeBeschreibung(body.gText.Trim());
+                                    if (editForm.ShowDialog() == DialogResult.OK)
                                     {
                                         // Only on OK: the body is flushed first, then the edited
                                         // text is written wrapped in the GetString1/GetString2
                                         // pieces, and attribute 3 is removed. Cancel leaves the
                                         // body and attributes untouched.
                                         body.gFlush();
-                                        body.gXml(StringTable.GetString1() + fte.gBeschreibung() + StringTable.GetString2());
+                                        body.gXml(StringTable.GetString1() + editForm.gBeschreibung() + StringTable.GetString2());
                                         tc.gRemoveAttribut(3);
                                     }
                                 }
@@ -71,7 +71,7 @@ namespace ExcelExport
         /// Same rules as the GX_Item overload, except that a newly created body also has attribute
         /// 3 removed at once.
         /// </summary>
-        public static void showTextergaenzung(GaebToolBoxV320.GX_Remark item, string x, string no)
+        public static void showTextergaenzung(GaebToolBoxV320.GX_Remark item, string completeText, string markLbl)
         {
             if (item.Description().CompleteText().ComplTSB == StringTable.GetString0())
             {
@@ -90,20 +90,20 @@ namespace ExcelExport
                                 GX_TextComplement tc = o as GX_TextComplement;
                                 if (tc.ComplBody() == null)
                                 {
-                                    GX_MLText body = tc.create_ComplBody();
+                                    tc.create_ComplBody();
                                     tc.gRemoveAttribut(3);
                                 }
-                                else if (x.Contains(tc.ComplBody().gText) && (tc.att_MarkLbl == no))
+                                else if (completeText.Contains(tc.ComplBody().gText) && (tc.att_MarkLbl == markLbl))
                                 {
                                     GX_MLText body = tc.ComplBody();
-                                    GX_MLText names = tc.ComplCaption();
-                                    ComplementEditForm fte = new ComplementEditForm();
-                                    fte.setzeName(names.gText);
-                                    fte.setzeBeschreibung(body.gText.Trim());
-                                    if (fte.ShowDialog() == DialogResult.OK)
+                                    GX_MLText caption = tc.ComplCaption();
+                                    ComplementEditForm editForm = new ComplementEditForm();
+                                    editForm.setzeName(caption.gText);
+                                    editForm.setzeBeschreibung(body.gText.Trim());
+                                    if (editForm.ShowDialog() == DialogResult.OK)
                                     {
                                         body.gFlush();
-                                        body.gXml(StringTable.GetString1() + fte.gBeschreibung() + StringTable.GetString2());
+                                        body.gXml(StringTable.GetString1() + editForm.gBeschreibung() + StringTable.GetString2());
                                         tc.gRemoveAttribut(3);
                                     }
                                 }
@@ -156,12 +156,12 @@ namespace ExcelExport
 
 
         /// <summary>
-        /// Every complement labelled no gets txt, so a repeated label gets the same text in each. A
-        /// null item, description or complete text, a failed ComplTSB check, or a missing body
-        /// means nothing is written.
+        /// Every complement labelled markLbl gets txt, so a repeated label gets the same text in
+        /// each. A null item, description or complete text, a failed ComplTSB check, or a missing
+        /// body means nothing is written.
         /// </summary>
         public static void SetzeTextergaenzung(GaebToolBoxV320.GX_Item item,
-                                          string txt, string no)
+                                          string txt, string markLbl)
         {
             if (item != null && item.Description() != null && item.Description().CompleteText() != null)
                 if (item.Description().CompleteText().ComplTSB == StringTable.GetString0())
@@ -179,7 +179,7 @@ namespace ExcelExport
                                 if (o is GX_TextComplement)
                                 {
                                     GX_TextComplement tc = o as GX_TextComplement;
-                                    if (tc.att_MarkLbl == no)
+                                    if (tc.att_MarkLbl == markLbl)
                                     {
                                         if (tc.ComplBody() != null)
                                         {
@@ -233,7 +233,7 @@ namespace ExcelExport
         /// Same rules as the GX_Item overload, with label and body checked in one condition.
         /// </summary>
         public static void SetzeTextergaenzung(GaebToolBoxV320.GX_MarkupItem item,
-                                          string txt, string no)
+                                          string txt, string markLbl)
         {
             if (item != null && item.Description() != null && item.Description().CompleteText() != null)
                 if (item.Description().CompleteText().ComplTSB == StringTable.GetString0())
@@ -251,7 +251,7 @@ namespace ExcelExport
                                 if (o is GX_TextComplement)
                                 {
                                     GX_TextComplement tc = o as GX_TextComplement;
-                                    if (tc.att_MarkLbl == no && tc.ComplBody() != null)
+                                    if (tc.att_MarkLbl == markLbl && tc.ComplBody() != null)
                                     {
                                         GX_MLText body = tc.ComplBody();
                                         body.gFlush();
@@ -266,11 +266,11 @@ namespace ExcelExport
 
 
         /// <summary>
-        /// Writes txt into the complements labelled no in every remark row of LvDS.Positions, not just
-        /// one remark. Rows whose GaebObject is not a GX_Remark are skipped.
+        /// Writes txt into the complements labelled markLbl in every remark row of LvDS.Positions,
+        /// not just one remark. Rows whose GaebObject is not a GX_Remark are skipped.
         /// </summary>
         public static void SetzeHinweisTextergaenzung(BoqDocument LvDS,
-                                  string txt, string no)
+                                  string txt, string markLbl)
         {
             foreach (BoqDocument.BoqRow element in LvDS.Positions)
             {
@@ -295,7 +295,7 @@ namespace ExcelExport
                                     if (o is GX_TextComplement)
                                     {
                                         GX_TextComplement tc = o as GX_TextComplement;
-                                        if (tc.att_MarkLbl == no)
+                                        if (tc.att_MarkLbl == markLbl)
                                         {
                                             if (tc.ComplBody() != null)
                                             {
