@@ -30,7 +30,7 @@ namespace ExcelExport
 		/// <summary>
 		/// Maps the checked button to 0 comma, 1 semicolon or 2 tab.
 		/// </summary>
-		private void SetCkeck()
+		private void SetCheck()
 		{
 			if (rbKomma.Checked)
 			{
@@ -47,7 +47,7 @@ namespace ExcelExport
 		}
 		private void btOK_Click(object sender, EventArgs e)
 		{
-			SetCkeck();
+			SetCheck();
 		}
 		protected override void Dispose(bool disposing)
 		{

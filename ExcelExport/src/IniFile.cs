@@ -94,12 +94,12 @@ namespace ExcelExport
 
         public string GetValue(string section, string key)
         {
-            IniKey k1;
-            k1.Section = section.ToUpper();
-            k1.Key = key.ToUpper();
+            IniKey iniKey;
+            iniKey.Section = section.ToUpper();
+            iniKey.Key = key.ToUpper();
 
             // Returns null for an unknown section or key instead of throwing.
-            return (string)keyPairs[k1];                        
+            return (string)keyPairs[iniKey];                        
         }
 
         public string[] GetSectionKeys(string sectionName)
@@ -121,14 +121,14 @@ namespace ExcelExport
        public void SetValue(string section, string key, string value)
         {
             // Remove the value if existed
-            IniKey sk;
-            sk.Section = section.ToUpper();
-            sk.Key = key.ToUpper();
+            IniKey iniKey;
+            iniKey.Section = section.ToUpper();
+            iniKey.Key = key.ToUpper();
 
-            if (keyPairs.ContainsKey(sk))
-                keyPairs.Remove(sk);
+            if (keyPairs.ContainsKey(iniKey))
+                keyPairs.Remove(iniKey);
 
-            keyPairs.Add(sk, value);
+            keyPairs.Add(iniKey, value);
         }
 
         public void ResetValue(string section, string key)
@@ -138,12 +138,12 @@ namespace ExcelExport
 
         public void RemoveKey(string section, string key)
         {
-            IniKey stp;
-            stp.Section = section.ToUpper();
-            stp.Key = key.ToUpper();
+            IniKey iniKey;
+            iniKey.Section = section.ToUpper();
+            iniKey.Key = key.ToUpper();
 
-            if(keyPairs.ContainsKey(stp))
-                keyPairs.Remove(stp);
+            if(keyPairs.ContainsKey(iniKey))
+                keyPairs.Remove(iniKey);
         }
 
         /// <summary>
