@@ -55,7 +55,7 @@ namespace ExcelExport
       ws.Cells[row, col].Style.FillPattern.SetSolid(Color.Yellow);
     }
 
-    static public void SetCellRosa(ExcelWorksheet ws, int row, int col)
+    static public void SetCellGreen(ExcelWorksheet ws, int row, int col)
     {
       ws.Cells[row, col].Style.FillPattern.SetSolid(Color.FromArgb(204,255,204));
     }
@@ -209,37 +209,37 @@ namespace ExcelExport
       // either these labels or the stored names.
       if (LVI.UpCompCount > 0)
       {
-        if (LVI.UpComp1 == Strings.Null) LVI.UpComp1 = "EP1";
+        if (LVI.UpComp1 == Strings.Null) LVI.UpComp1 = Strings.LBLEP1;
         ws.Cells[row + offRow, col+5+colAdd].Value = LVI.UpComp1;
         colAdd++;
       }
       if (LVI.UpCompCount > 1)
       {
-        if (LVI.UpComp2 == Strings.Null) LVI.UpComp2 = "EP2";
+        if (LVI.UpComp2 == Strings.Null) LVI.UpComp2 = Strings.LBLEP2;
         ws.Cells[row + offRow, col+5 + colAdd].Value = LVI.UpComp2;
         colAdd++;
       }
       if (LVI.UpCompCount > 2)
       {
-        if (LVI.UpComp3 == Strings.Null) LVI.UpComp3 = "EP3";
+        if (LVI.UpComp3 == Strings.Null) LVI.UpComp3 = Strings.LBLEP3;
         ws.Cells[row + offRow, col+5 + colAdd].Value = LVI.UpComp3;
         colAdd++;
       }
       if (LVI.UpCompCount > 3)
       {
-        if (LVI.UpComp4 == Strings.Null) LVI.UpComp4 = "EP4";
+        if (LVI.UpComp4 == Strings.Null) LVI.UpComp4 = Strings.LBLEP4;
         ws.Cells[row + offRow, col+5 + colAdd].Value = LVI.UpComp4;
         colAdd++;
       }
       if (LVI.UpCompCount > 4)
       {
-        if (LVI.UpComp5 == Strings.Null) LVI.UpComp5 = "EP5";
+        if (LVI.UpComp5 == Strings.Null) LVI.UpComp5 = Strings.LBLEP5;
         ws.Cells[row + offRow, col+5 + colAdd].Value = LVI.UpComp5;
         colAdd++;
       }
       if (LVI.UpCompCount > 5)
       {
-        if (LVI.UpComp6 == Strings.Null) LVI.UpComp6 = "EP6";
+        if (LVI.UpComp6 == Strings.Null) LVI.UpComp6 = Strings.LBLEP6;
         ws.Cells[row + offRow, col+5 + colAdd].Value = LVI.UpComp6;
         colAdd++;
       }
@@ -345,18 +345,18 @@ namespace ExcelExport
           // Scans all rows for direct children of this heading. ozCheckAnfang tracks the sheet row
           // each candidate will occupy, so it must step exactly like 'first' and the output pass,
           // including bidder-text rows.
-          foreach (BoqDocument.BoqRow ws2 in ds.Positions.Rows)
+          foreach (BoqDocument.BoqRow childRow in ds.Positions.Rows)
           {
-            if (!ws2.IsexcludeByFilteringNull())
-            if (ws2.excludeByFiltering == true) continue;
-            if (!ws2.IsPosArtNull())
-            if (ws2.PosArt == ItemType.neutralePosition) continue;
+            if (!childRow.IsexcludeByFilteringNull())
+            if (childRow.excludeByFiltering == true) continue;
+            if (!childRow.IsPosArtNull())
+            if (childRow.PosArt == ItemType.neutralePosition) continue;
             // Starts at 2 and is incremented before use, giving sheet row 3 for the first
             // written row. Like the outer loop, it skips filtered and neutral rows.
             ozCheckAnfang++;
-            if (!ws2.IsOZNull())
+            if (!childRow.IsOZNull())
             {
-              string ozCheckNo = ws2.OZ;
+              string ozCheckNo = childRow.OZ;
               // Child numbers are stripped of more separator characters than the heading number.
               // The prefix comparison below works on these stripped forms.
               ozCheckNo = ozCheckNo.Replace("\\", Strings.Null);
@@ -379,7 +379,7 @@ namespace ExcelExport
               }
               // A child must start with the heading's normalized number and be strictly longer.
               // This excludes the heading itself from its own sum.
-              if (ws2.OZ != Strings.Null && ozLength > 0)
+              if (childRow.OZ != Strings.Null && ozLength > 0)
                 if (ozCheckNo.Length > ozLength)
                 if (ozCheckNo.Substring(0, ozLength) == ozT)
                 {
@@ -387,9 +387,9 @@ namespace ExcelExport
                   // Only direct children count, meaning exactly one more dot than the heading. For
                   // example, "01.02." (2 dots) accepts "01.02.0010." (3 dots) but not
                   // "01.02.03.0010.".
-                  if ((epSpltCheck - 1 == pozCheckSplit) && (!ws2.IsPosArtNull()))
+                  if ((epSpltCheck - 1 == pozCheckSplit) && (!childRow.IsPosArtNull()))
                   {
-                    if (ws2.PosArt == ItemType.normalePosition)
+                    if (childRow.PosArt == ItemType.normalePosition)
                     {
                       if (ozCheck != Strings.Null)
                       {
@@ -418,7 +418,7 @@ namespace ExcelExport
             // Bidder-text rows sit under their item in the sheet, so they shift every later row
             // number. The same counting is applied in all three passes.
             if (LicenceSettings.LicenceSettings.Current.ExcelBietertexte)
-              ozCheckAnfang = BietertexteZaehlen(ozCheckAnfang, ws2);
+              ozCheckAnfang = BietertexteZaehlen(ozCheckAnfang, childRow);
           }
 
 
@@ -519,7 +519,7 @@ namespace ExcelExport
                 isSonderleistung = true;
 
             if (isSonderleistung == true)
-              SetCellRosa(ws, row + offRow, col + 3);
+              SetCellGreen(ws, row + offRow, col + 3);
 
           }
           if (!pos.IsEinheitNull())
@@ -654,7 +654,7 @@ namespace ExcelExport
                 bool isEpCell = false;
                 // This is the default when there are no components. It is only written when a time
                 // column exists, and it is overwritten below when colAdd > 0.
-                string formel9 = "Sonderpos" + Convert.ToString(row + 1 + offRow);
+                string timeFormula = "Sonderpos" + Convert.ToString(row + 1 + offRow);
                 if (!pos.IsPosArtNull())
                 {
                   if (colAdd > 0)
@@ -686,25 +686,25 @@ namespace ExcelExport
                     // Each check overrides the previous one, so only the last component column
                     // survives. With three components this gives "ROUND(H5".
                     if (colAdd > 0)
-                      formel9 = "ROUND(F" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(F" + Convert.ToString(row + 1 + offRow);
                     if (colAdd > 1)
-                      formel9 = "ROUND(G" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(G" + Convert.ToString(row + 1 + offRow);
                     if (colAdd > 2)
-                      formel9 = "ROUND(H" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(H" + Convert.ToString(row + 1 + offRow);
                     if (colAdd > 3)
-                      formel9 = "ROUND(I" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(I" + Convert.ToString(row + 1 + offRow);
                     if (colAdd > 4)
-                      formel9 = "ROUND(J" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(J" + Convert.ToString(row + 1 + offRow);
                     if (colAdd > 5)
-                      formel9 = "ROUND(K" + Convert.ToString(row + 1 + offRow);
+                      timeFormula = "ROUND(K" + Convert.ToString(row + 1 + offRow);
 
                   }
                   // With time columns present, the second time column receives a formula built
                   // from column E and the component formula.
                   if (emeCount > 0)
                   {
-                    formel9 = "ROUND(E" + Convert.ToString(row + 1 + offRow) + ";" + formel9;
-                    SetCellFormular(ws, row + offRow, col + 5 + colAdd + 1, formel9);
+                    timeFormula = "ROUND(E" + Convert.ToString(row + 1 + offRow) + ";" + timeFormula;
+                    SetCellFormular(ws, row + offRow, col + 5 + colAdd + 1, timeFormula);
                   }
 
                   if (kalk)
@@ -761,7 +761,7 @@ namespace ExcelExport
                   SetNumberCellFormat(ws, row + offRow, col + 5 + colAdd + emeCount, "#,##0.00");
 
                 if (isEpCell == false)
-                  SetCellRosa(ws, row + offRow, col + 5 + colAdd + emeCount);
+                  SetCellGreen(ws, row + offRow, col + 5 + colAdd + emeCount);
 
               }
 
@@ -864,11 +864,11 @@ namespace ExcelExport
               {
                 if (!kalk)
                 {
-                  SetCellFormular(ws, row + offRow, col + 6 + colAdd + emeCount, pos.Formel.ToString());
+                  SetCellFormular(ws, row + offRow, col + 6 + colAdd + emeCount, pos.Formel);
                 }
                 else
                 {
-                  SetCellFormular(ws, row + offRow, col + 8 + colAdd + emeCount, pos.Formel.ToString());
+                  SetCellFormular(ws, row + offRow, col + 8 + colAdd + emeCount, pos.Formel);
                 }
 
                 if (wsv != null)
@@ -929,7 +929,7 @@ namespace ExcelExport
         SetRowBold(wsv, i, anzCol);
       }
 
-      string filename1 = Strings.Null;
+      string fileName = Strings.Null;
 
       using (SaveFileDialog sfd = new SaveFileDialog())
       {
@@ -941,24 +941,24 @@ namespace ExcelExport
           {
             try
             {
-                filename1 = sfd.FileName;
-                    if (System.IO.Path.GetExtension(filename1).ToUpper().IndexOf(".CSV") > -1)
+                fileName = sfd.FileName;
+                    if (System.IO.Path.GetExtension(fileName).ToUpper().IndexOf(".CSV") > -1)
                     {
                         CsvSaveOptions csvSaveOptions = new CsvSaveOptions(CsvType.CommaDelimited);
-                        using (DelimiterDialog hilfeForm = new DelimiterDialog())
-                        if (hilfeForm.ShowDialog() == DialogResult.OK)
+                        using (DelimiterDialog delimiterDialog = new DelimiterDialog())
+                        if (delimiterDialog.ShowDialog() == DialogResult.OK)
                         {
-                            int choice = hilfeForm.GetDelimiter();
+                            int choice = delimiterDialog.GetDelimiter();
                             if (choice == 1)
                                 csvSaveOptions = new CsvSaveOptions(CsvType.SemicolonDelimited);
                             if (choice == 2)
                                 csvSaveOptions = new CsvSaveOptions(CsvType.TabDelimited);
 
                         }
-                        workbook.Save(filename1,csvSaveOptions);
+                        workbook.Save(fileName,csvSaveOptions);
                     } else
 
-              workbook.Save(filename1);
+              workbook.Save(fileName);
 
             }
 
@@ -969,7 +969,7 @@ namespace ExcelExport
             }
             // The saved file is opened with the shell's default program, unless Save threw and the
             // message box was shown.
-            System.Diagnostics.Process.Start(filename1);         
+            System.Diagnostics.Process.Start(fileName);         
           }
       }
       return true;
@@ -1016,8 +1016,6 @@ namespace ExcelExport
                               tc.create_ComplBody();
                             else
                             {
-                              GX_MLText b = tc.ComplBody();
-                              GX_MLText caption = tc.ComplCaption();
                               countZ++;
                             }
                           }
@@ -1054,8 +1052,6 @@ namespace ExcelExport
                                 tc.create_ComplBody();
                               else
                               {
-                                GX_MLText b = tc.ComplBody();
-                                GX_MLText caption = tc.ComplCaption();
                                 countZ++;
                               }
                             }
@@ -1119,7 +1115,7 @@ namespace ExcelExport
                               // first complement of a position at index r lands at actRow + r + 1,
                               // directly under the position.
                               worksheet.Cells[actRow + countZ, actCol + 1].Comment.Text = caption.gText;
-                              worksheet.Cells[actRow + countZ, actCol + 1].Value = "BT " + tc.att_MarkLbl;
+                              worksheet.Cells[actRow + countZ, actCol + 1].Value = Strings.BTStart + tc.att_MarkLbl;
                               worksheet.Cells[actRow + countZ, actCol + 2].Value = b.gText.Trim();
                               SetCellTurk(worksheet, actRow + countZ, actCol + 2);
                             }
@@ -1162,7 +1158,7 @@ namespace ExcelExport
                                 GX_MLText caption = tc.ComplCaption();
                                 countZ++;
                                 worksheet.Cells[actRow + countZ, actCol + 1].Comment.Text = caption.gText;
-                                worksheet.Cells[actRow + countZ, actCol + 1].Value = "BT " + tc.att_MarkLbl;
+                                worksheet.Cells[actRow + countZ, actCol + 1].Value = Strings.BTStart + tc.att_MarkLbl;
                                 worksheet.Cells[actRow + countZ, actCol + 2].Value = b.gText.Trim();
                                 SetCellTurk(worksheet, actRow + countZ, actCol + 2);
                               }
@@ -1307,8 +1303,8 @@ namespace ExcelExport
 
               // Matches the "  (fix)" header the exporter writes for the first time column, so
               // values are read from that column and not from the second one.
-              string LVItem = LVInformationen.Time + "  (fix)";
-              if (ws.Cells[0, i].Value.ToString().ToUpper() == LVItem.ToUpper())
+              string timeHeader = LVInformationen.Time + "  (fix)";
+              if (ws.Cells[0, i].Value.ToString().ToUpper() == timeHeader.ToUpper())
               {
                 ColEME = i;
               }
