@@ -29,7 +29,7 @@ namespace ExcelExport
         /// </summary>
         public static string GetNodeRtfOrXml(TreeListNode tl, bool plainText = true)
         {
-            Object tag1;
+            Object tag;
             GX_SubDescr SubDescr_;
             GX_Item Item_;
             GX_MarkupItem MarkupItem_;
@@ -37,12 +37,12 @@ namespace ExcelExport
             GX_Remark Remark_;
             GX_BoQCtgy BoQCtgy_;
             GX_AddText AddText_;
-            tag1 = tl.Tag;
-            if (tag1 != null)
+            tag = tl.Tag;
+            if (tag != null)
             {
-                if (tag1 is GX_SubDescr)
+                if (tag is GX_SubDescr)
                 {
-                    SubDescr_ = (GX_SubDescr)tag1;
+                    SubDescr_ = (GX_SubDescr)tag;
                     if (plainText == true)
                     {
                         return SubDescr_.Description().gRtfCompleteText();
@@ -52,9 +52,9 @@ namespace ExcelExport
                         return SubDescr_.Description().gXml();
                     }
                 }
-                else if (tag1 is GX_Item)
+                else if (tag is GX_Item)
                 {
-                    Item_ = (GX_Item)tag1;
+                    Item_ = (GX_Item)tag;
                     if (Item_.Description() != null)
                     {
                         if (plainText == true)
@@ -67,9 +67,9 @@ namespace ExcelExport
                         }
                     }
                 }
-                else if (tag1 is GX_MarkupItem)
+                else if (tag is GX_MarkupItem)
                 {
-                    MarkupItem_ = (GX_MarkupItem)tag1;
+                    MarkupItem_ = (GX_MarkupItem)tag;
                     if (MarkupItem_.Description() != null)
                     {
                         if (plainText == true)
@@ -82,9 +82,9 @@ namespace ExcelExport
                         }
                     }
                 }
-                else if (tag1 is GX_Description)
+                else if (tag is GX_Description)
                 {
-                    Description_ = (GX_Description)tag1;
+                    Description_ = (GX_Description)tag;
                     if (plainText == true)
                     {
                         return Description_.gRtfCompleteText();
@@ -94,9 +94,9 @@ namespace ExcelExport
                         return Description_.gXml();
                     }
                 }
-                else if (tag1 is GX_Remark)
+                else if (tag is GX_Remark)
                 {
-                    Remark_ = (GX_Remark)tag1;
+                    Remark_ = (GX_Remark)tag;
                     if (plainText == true)
                     {
                         return Remark_.Description().gRtfCompleteText();
@@ -106,9 +106,9 @@ namespace ExcelExport
                         return Remark_.Description().gXml();
                     }
                 }
-                else if (tag1 is GX_BoQCtgy)
+                else if (tag is GX_BoQCtgy)
                 {
-                    BoQCtgy_ = (GX_BoQCtgy)tag1;
+                    BoQCtgy_ = (GX_BoQCtgy)tag;
                     if (BoQCtgy_.LblTx() != null)
                     {
                         if (plainText == true)
@@ -121,9 +121,9 @@ namespace ExcelExport
                         }
                     }
                 }
-                else if (tag1 is GX_AddText)
+                else if (tag is GX_AddText)
                 {
-                    AddText_ = tag1 as GX_AddText;
+                    AddText_ = tag as GX_AddText;
                     if (plainText == true)
                     {
                         return AddText_.gRtfCompleteText();
@@ -949,12 +949,12 @@ namespace ExcelExport
             try
             {
 
-                Object tag1 = tl.Tag;
-                if (tag1 != null)
+                Object tag = tl.Tag;
+                if (tag != null)
                 {
-                    if (tag1 is GX_Item)
+                    if (tag is GX_Item)
                     {
-                        return FormatStLNo((GX_Item)tag1);
+                        return FormatStLNo((GX_Item)tag);
                     }
                 }
             }
@@ -1000,12 +1000,12 @@ namespace ExcelExport
             try
             {
 
-                Object tag1 = tl.Tag;
-                if (tag1 != null)
+                Object tag = tl.Tag;
+                if (tag != null)
                 {
-                    if (tag1 is GX_Item)
+                    if (tag is GX_Item)
                     {
-                        return GetCatalogLabel((GX_Item)tag1);
+                        return GetCatalogLabel((GX_Item)tag);
                     }
                 }
             }
