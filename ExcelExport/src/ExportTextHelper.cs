@@ -27,7 +27,7 @@ namespace ExcelExport
         /// tag, an unknown type, or an item, markup item or category without a description or
         /// label.
         /// </summary>
-        public static string GetNodeRtfOrXml(TreeListNode tl, bool plainText = true)
+        public static string GetNodeRtfOrXml(TreeListNode tl, bool rtf = true)
         {
             Object tag;
             GX_SubDescr SubDescr_;
@@ -43,7 +43,7 @@ namespace ExcelExport
                 if (tag is GX_SubDescr)
                 {
                     SubDescr_ = (GX_SubDescr)tag;
-                    if (plainText == true)
+                    if (rtf == true)
                     {
                         return SubDescr_.Description().gRtfCompleteText();
                     }
@@ -57,7 +57,7 @@ namespace ExcelExport
                     Item_ = (GX_Item)tag;
                     if (Item_.Description() != null)
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             return Item_.Description().gRtfCompleteText();
                         }
@@ -72,7 +72,7 @@ namespace ExcelExport
                     MarkupItem_ = (GX_MarkupItem)tag;
                     if (MarkupItem_.Description() != null)
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             return MarkupItem_.Description().gRtfCompleteText();
                         }
@@ -85,7 +85,7 @@ namespace ExcelExport
                 else if (tag is GX_Description)
                 {
                     Description_ = (GX_Description)tag;
-                    if (plainText == true)
+                    if (rtf == true)
                     {
                         return Description_.gRtfCompleteText();
                     }
@@ -97,7 +97,7 @@ namespace ExcelExport
                 else if (tag is GX_Remark)
                 {
                     Remark_ = (GX_Remark)tag;
-                    if (plainText == true)
+                    if (rtf == true)
                     {
                         return Remark_.Description().gRtfCompleteText();
                     }
@@ -111,7 +111,7 @@ namespace ExcelExport
                     BoQCtgy_ = (GX_BoQCtgy)tag;
                     if (BoQCtgy_.LblTx() != null)
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             return BoQCtgy_.LblTx().gRtf;
                         }
@@ -124,7 +124,7 @@ namespace ExcelExport
                 else if (tag is GX_AddText)
                 {
                     AddText_ = tag as GX_AddText;
-                    if (plainText == true)
+                    if (rtf == true)
                     {
                         return AddText_.gRtfCompleteText();
                     }
@@ -142,7 +142,7 @@ namespace ExcelExport
         /// Node-based copy of GetObjectCompleteText. Exceptions show a message box and leave the
         /// empty default.
         /// </summary>
-        public static string GetNodeCompleteText(TreeListNode tl, bool plainText = true)
+        public static string GetNodeCompleteText(TreeListNode tl, bool rtf = true)
         {
             Object tag;
             string text;
@@ -159,7 +159,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = SubDescr_.Description().gRtfCompleteText();
                             }
@@ -183,7 +183,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Item_.Description().gRtfCompleteText();
                             }
@@ -207,7 +207,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = MarkupItem_.Description().gRtfCompleteText();
                             }
@@ -230,7 +230,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = Description_.gRtfCompleteText();
                         }
@@ -253,7 +253,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Remark_.Description().gRtfCompleteText();
                             }
@@ -277,7 +277,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = BoQCtgy_.LblTx().gRtf;
                             }
@@ -298,7 +298,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = AddText_.gRtfCompleteText();
                         }
@@ -320,7 +320,7 @@ namespace ExcelExport
         /// <summary>
         /// Outline-text variant of GetNodeCompleteText. Errors are swallowed with no message.
         /// </summary>
-        public static string GetNodeOutlineText(TreeListNode tl, bool plainText = true)
+        public static string GetNodeOutlineText(TreeListNode tl, bool rtf = true)
         {
             Object tag;
             string text;
@@ -337,7 +337,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = SubDescr_.Description().gRtfOutlineText();
                             }
@@ -358,7 +358,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Item_.Description().gRtfOutlineText();
                             }
@@ -379,7 +379,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = MarkupItem_.Description().gRtfOutlineText();
                             }
@@ -399,7 +399,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = Description_.gRtfOutlineText();
                         }
@@ -419,7 +419,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Remark_.Description().gRtfOutlineText();
                             }
@@ -440,7 +440,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = BoQCtgy_.LblTx().gRtf;
                             }
@@ -458,7 +458,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = AddText_.gRtfOutlineText();
                         }
@@ -474,12 +474,12 @@ namespace ExcelExport
         }
 
         /// <summary>
-        /// Returns the complete text of a GAEB object: RTF when plainText is true, plain text
+        /// Returns the complete text of a GAEB object: RTF when rtf is true, plain text
         /// otherwise. GX_BoQCtgy uses its label text instead. A null tag, an unknown type or a
         /// missing description gives the empty default. An exception shows a message box and also
         /// returns the default, so the call can block on a dialog.
         /// </summary>
-        public static string GetObjectCompleteText(Object tag, bool plainText = true)
+        public static string GetObjectCompleteText(Object tag, bool rtf = true)
         {
             string text;
             GX_SubDescr SubDescr_;
@@ -500,7 +500,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = SubDescr_.Description().gRtfCompleteText();
                             }
@@ -524,7 +524,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Item_.Description().gRtfCompleteText();
                             }
@@ -548,7 +548,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = MarkupItem_.Description().gRtfCompleteText();
                             }
@@ -570,7 +570,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = Description_.gRtfCompleteText();
                         }
@@ -593,7 +593,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Remark_.Description().gRtfCompleteText();
                             }
@@ -617,7 +617,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = BoQCtgy_.LblTx().gRtf;
                             }
@@ -638,7 +638,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = AddText_.gRtfCompleteText();
                         }
@@ -661,7 +661,7 @@ namespace ExcelExport
         /// Same dispatch as GetObjectCompleteText but returns outline text. Errors are swallowed
         /// silently, leaving the empty default.
         /// </summary>
-        public static string GetObjectOutlineText(Object tag, bool plainText = true)
+        public static string GetObjectOutlineText(Object tag, bool rtf = true)
         {
             string text;
             text = StringTable.GetString3();
@@ -683,7 +683,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = SubDescr_.Description().gRtfOutlineText();
                             }
@@ -702,7 +702,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Item_.Description().gRtfOutlineText();
                             }
@@ -723,7 +723,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = MarkupItem_.Description().gRtfOutlineText();
                             }
@@ -743,7 +743,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = Description_.gRtfOutlineText();
                         }
@@ -763,7 +763,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = Remark_.Description().gRtfOutlineText();
                             }
@@ -784,7 +784,7 @@ namespace ExcelExport
                     {
                         try
                         {
-                            if (plainText == true)
+                            if (rtf == true)
                             {
                                 text = BoQCtgy_.LblTx().gRtf;
                             }
@@ -802,7 +802,7 @@ namespace ExcelExport
 
                     try
                     {
-                        if (plainText == true)
+                        if (rtf == true)
                         {
                             text = AddText_.gRtfOutlineText();
                         }
@@ -1197,7 +1197,7 @@ namespace ExcelExport
                 {
                     prt_tmp1Row.Einheit = row.Einheit;
                 }
-                // forWord is passed as the plainText flag, so Word output gets the RTF variant and
+                // forWord is passed as the rtf flag, so Word output gets the RTF variant and
                 // other output gets plain text.
                 prt_tmp1Row.Kurztext = GetObjectOutlineText(row.GaebObject, forWord);
 
